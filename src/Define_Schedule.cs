@@ -94,6 +94,11 @@ public class Define_Schedule : MonoBehaviour {
 			mainCls.activePanel = mainCls.getStoreData["Schedule_Overview"].activeObj;
             mainCls.activePanel.GetComponent<Calender>().setCurrentDate();
 			break;
+		case"Btn_Back":
+			mainCls.getStoreData["Define_Schedule_Screen"].activeObj.SetActive(false);
+			mainCls.getStoreData["Advanced_User_Screen"].activeObj.SetActive(true);
+			mainCls.activePanel = mainCls.getStoreData["Advanced_User_Screen"].activeObj;
+			break;
 		}// switch
 	}
 	#endregion

@@ -91,7 +91,7 @@ public class Define_Time_Date : MonoBehaviour {
 		resetRadioValues();
 		btns[counter].GetComponentInChildren<UISprite>().spriteName = "Language_Select_Button_Active01";
 		setRadioCounterValue();
-		lbl_heading.text = smartLoc.languageManager.GetTextValue("Str.seltest");
+		lbl_heading.text = smartLoc.languageManager.GetTextValue("Str.define_time");
 		lbl_selTimeZone.text = smartLoc.languageManager.GetTextValue("Str.selecttimezone");
 		btns[3].GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue("Str.next");
 		btns[4].GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue("Str.back");

@@ -1125,6 +1125,6 @@ public class Edit_Day_Date : MonoBehaviour {
 		// The day of month is the second '#'-separated value in field 3 of that schedule entry.
 		string[] indx2 = indx[3].Split(new char[]{'#'});
 		
-		date = int.Parse(indx2[1]);	
+		value = date = int.Parse(indx2[1]);	
 	}
 }

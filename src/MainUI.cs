@@ -374,7 +374,7 @@ public class MainUI : MonoBehaviour {
 									matchMonth=syst.Month;
 									matchDate = int.Parse(oneTimeOnly[1]);
 								}
-								if(monthlyCheck[0]=="1"&&(syst.Month)==int.Parse(oneTimeOnly[2])){
+								if(monthlyCheck[0]=="1"&&(syst.Month)==int.Parse(monthlyCheck[2])){
 									matchMonth = syst.Month;
 									if(((syst.Day - 1) / 7 + 1) ==  int.Parse(monthlyCheck[1]))
 									{
@@ -767,7 +767,7 @@ public class MainUI : MonoBehaviour {
 			onAreaLight(grpNo,(int)percentage);
 			yield return null;
 		}
-		counterVal++;
+		if(!isLightsDimUpDown) counterVal++;
 		// Stops before the ungrouped last entry of lights, in step with the grouping in Start.
 		if(counterVal < lights.Length-1 && !isLightsDimUpDown)
 		{

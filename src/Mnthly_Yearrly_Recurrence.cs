@@ -103,24 +103,24 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Month and ordinal buttons step their counter by one; the update methods reset the counter to
-	/// 0 at its last value so the next click wraps to 1.
+	/// Month and ordinal buttons step their counter by one, wrapping from its last value to 1, so
+	/// the value saved by Next is always the one shown.
 	/// </summary>
 	private void btnClick (GameObject obj)
 	{
 		switch (obj.name) {
 		case "Year_Month1":
-			month_counter1 ++;
+			month_counter1 = month_counter1 % 12 + 1;
 			month1Update (month_counter1);
 			break;
 
 		case "Year_Month2":
-			month_counter2 ++;
+			month_counter2 = month_counter2 % 12 + 1;
 			month2Update (month_counter2);
 			break;
 
 		case "Btn_Number":
-			num_counter++;
+			num_counter = num_counter % 5 + 1;
 			num_counterUpdate (num_counter);
 			break;
 
@@ -202,6 +202,12 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 			mainCls.getStoreData ["Profile_Screen"].activeObj.SetActive (true);
 			mainCls.activePanel = mainCls.getStoreData ["Profile_Screen"].activeObj;
 			mainCls.activePanel.GetComponent<profile_screen>().getBtnName(btnClickedName);
+			break;
+
+		case "Btn_Back":
+			mainCls.getStoreData ["Monthly_Recurrence_Screen"].activeObj.SetActive (false);
+			mainCls.getStoreData ["Profile_Setting_Screen"].activeObj.SetActive (true);
+			mainCls.activePanel = mainCls.getStoreData ["Profile_Setting_Screen"].activeObj;
 			break;
 
 		// btns[6] and btns[7] form a radio pair; choosing one marks the other inactive and sets
@@ -316,8 +322,7 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the month name for counter 1 to 12; at 12 it resets the counter to 0 so the next
-	/// increment shows January. Other values leave the label unchanged.
+	/// Shows the month name for counter 1 to 12. Other values leave the label unchanged.
 	/// </summary>
 	private void month1Update(int month_counter){
 		switch (month_counter) {
@@ -356,7 +361,6 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 			break;
 		case 12:
 			btns [0].GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue ("Str.dec");
-			month_counter1 = 0;
 			break;
 		}
 	}
@@ -398,7 +402,6 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 			break;
 		case 12:
 			btns [1].GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue ("Str.dec");
-			month_counter2 = 0;
 			break;
 		}
 	}
@@ -422,7 +425,6 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 			break;
 		case 5:
 			btns [5].GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue ("Str.last");
-			num_counter = 0;
 			break;
 		}
 	}

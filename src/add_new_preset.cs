@@ -184,6 +184,12 @@ public class add_new_preset : MonoBehaviour
                 mainCls.resetAllBackgroundTimer();
                 break;
 
+            case "Btn_Back":
+                mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.SetActive(false);
+                mainCls.getStoreData["Profile_Screen"].activeObj.SetActive(true);
+                mainCls.activePanel = mainCls.getStoreData["Profile_Screen"].activeObj;
+                break;
+
             case "Btn_Edit":
                 // Row names look like "add_preset_obj_N", so split part 3 is N.
                 editBtnIndex = int.Parse(obj.transform.parent.gameObject.name.Split('_')[3]);
