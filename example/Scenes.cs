@@ -14,11 +14,13 @@ public static class Scenes
 		Shop.RegisterPrefabs();
 	}
 
-	// The screens come before "code", so their Start runs before MainUI.Start hides them.
+	// The screens come before "code", so their Start runs before MainUI.Start hides them; the preset
+	// editor after it, since its Start reads the defaults that MainUI.Start seeds.
 	static void Scene1()
 	{
 		Shop.Build();
 		Screens.Build();
 		Shop.BuildCode();
+		Screens.BuildPresetEditor();
 	}
 }
