@@ -31,7 +31,7 @@ public static class Screens
 	{
 		smartLoc = Go("Localization").AddComponent<SmartLocTutorial>();
 		Splash(); Home(); AdvancedUser(); Flag(); Schedule(); ProfileSetting(); Monthly(); EditDayDate(); AddNewPreset();
-		PresetOverride(); Test(); StopTesting(); DefineTimeDate(); PresetEditor(PresetList()); Help();
+		PresetOverride(); Test(); StopTesting(); DefineTimeDate(); list = PresetList(); Help();
 		// The classes written for this port, last.
 		Password(); PresetClick(); Overview(); Weekly(); Profile(); TimeDate2();
 	}
@@ -213,6 +213,14 @@ public static class Screens
 		s.btns = new[] { R("Radio_Dublin", g, Off), R("Radio_Amsterdam", g, Off), R("Radio_Helsinki", g, Off), LB("Btn_Next", g), LB("Btn_back", g) };
 	}
 
+	static define_preset_screen list;
+
+	/// <summary>
+	/// Define_Preset_Closed, built after "code": its Start reads the area names that MainUI.Start seeds
+	/// on a first run, so it must start after MainUI, which hides it until it is first shown.
+	/// </summary>
+	public static void BuildPresetEditor() { PresetEditor(list); }
+
 	static define_preset_screen PresetList()
 	{
 		define_preset_screen s = Screen<define_preset_screen>("Define_Preset_Screen", out GameObject g);
@@ -233,10 +241,11 @@ public static class Screens
 		s.lbl_output_group = Lbl("lbl_output_group", g, "Output group of luminaires - 1/4");
 		s.areas = Shop.areas; s.area_highlight = Shop.highlights;
 		GameObject p1 = s.part1 = Go("part1", g), p2 = s.part2 = Go("part2", g), p3 = s.part3 = Go("part3", g), p4 = s.part4 = Go("part4", g);
+		// Save stands on page 4 in Next's place: it hides page 4 only and shows Next again.
 		s.btns = LBs(p1, "Sales_Area", "Storage", "New_Area1", "Percentage_Box1", "Percentage_Box2", "Percentage_Box3")
 			.Concat(LBs(p2, "New_Area2", "New_Area3", "New_Area4", "Percentage_Box4", "Percentage_Box5", "Percentage_Box6"))
 			.Concat(LBs(p3, "New_Area5", "New_Area6", "Percentage_Box7", "Percentage_Box8")).Concat(LBs(p4, "New_Area7", "New_Area8", "New_Area9"))
-			.Concat(new[] { LB("Btn_back", g), B("Btn_Next", g), LB("Btn_Save", g) })
+			.Concat(new[] { LB("Btn_back", g), B("Btn_Next", g), LB("Btn_Save", p4) })
 			.Concat(new[] { "Toggle_btn1", "Toggle_btn2", "Toggle_btn3" }.Select(n => { GameObject t = R(n, p4, "Off_Button_01"); Lbl("Label", t, "Off"); return t; })).ToArray();
 		// Back and Save are translated by SmartLocTutorial, which no other script does for them.
 		smartLoc.lbl_back = L(s.btns[19]); smartLoc.lbl_save = L(s.btns[21]);
