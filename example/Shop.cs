@@ -80,8 +80,9 @@ public static class Shop
 		Sprite("zoomIn", pdf, "zoom_in"); Sprite("ZoomOut", pdf, "zoom_out"); Sprite("fullScreenBtn", pdf, "expand_fs");
 		Sprite("pdfReturnBtn", pdf, "return"); Sprite("pdfcloseBtn", pdf, "close");
 
-		// The video panel, at the root so that VideoPlayer.Play finds its icon list by path.
-		GameObject vid = Go("video_panel", null, false), zoom = Go("videoZoomArea", vid), right = Go("RightSideObj", vid);
+		// The video panel, at the root so that VideoPlayer.Play finds its icon list by path. No script
+		// opens it, so the app starts on it; its return/close buttons lead to the 3D view.
+		GameObject vid = Go("video_panel"), zoom = Go("videoZoomArea", vid), right = Go("RightSideObj", vid);
 		videos = new GameObject[13];
 		for (int i = 0; i < 13; i++) { videos[i] = Go("video" + i, zoom); videos[i].AddComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount = 300; videos[i].AddComponent<playVideo>(); }
 		Go("Right_Scrooll_Obj", right); Go("video_scrollbar", right).AddComponent<UIScrollBar>(); Sprite("videoIconBtn", right, "Mov_Button_00");

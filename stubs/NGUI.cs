@@ -68,11 +68,12 @@ public class EventDelegate
 	public void Execute() { if (call != null) call(); }
 }
 
-/// <summary>value is clamped to 0..1; a change runs every onChange entry.</summary>
+/// <summary>value is clamped to 0..1; a change runs every onChange entry, and so does Start once.</summary>
 public class UISlider : MonoBehaviour
 {
 	float current;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
+	void Start() { foreach (var d in onChange.ToArray()) d.Execute(); }
 	public float value
 	{
 		get { return current; }
