@@ -10,15 +10,30 @@ using Xunit;
 /// Starts the app the way the host does (fresh in-memory PlayerPrefs, scene 1, one frame) and drives
 /// it with the host's commands.
 /// </summary>
-public abstract class SceneTest
+public abstract class SceneTest : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
+	readonly StringWriter errors = new StringWriter();
+	readonly TextWriter stderr = Console.Error;
 
 	protected SceneTest()
 	{
+		Console.SetError(errors);
 		Engine.Reset();
 		Host.Start(null);
 	}
+
+	/// <summary>Every command found its object and it reacted; no script error was logged.</summary>
+	public void Dispose()
+	{
+		Console.SetError(stderr);
+		Assert.DoesNotContain("no active object", output.ToString());
+		Assert.DoesNotContain("does not react", output.ToString());
+		Assert.DoesNotContain("error:", errors.ToString());
+	}
+
+	/// <summary>Splash tap, one digit, OK: the administrator's log-in.</summary>
+	protected void LogIn() { Do("click SplashScreen_Texture", "click Key_1", "click Btn_OK"); }
 
 	/// <summary>Runs host commands; what they print (and what the app prints) goes to output.</summary>
 	protected void Do(params string[] lines)

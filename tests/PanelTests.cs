@@ -7,18 +7,9 @@ using Xunit;
 /// Start-up, log-in, home screen, manual presets, light tests, restore, time zone, language, help and
 /// log-out (jobs 1-4, 12-14, 17-19), and the rules they rest on.
 /// </summary>
-public class PanelTests : SceneTest, IDisposable
+public class PanelTests : SceneTest
 {
 	const string On = "Language_Select_Button_Active01", Off = "Language_Select_Button_Deactive01";
-
-	/// <summary>Every command found its object and it reacted.</summary>
-	public void Dispose()
-	{
-		Assert.DoesNotContain("no active object", output.ToString());
-		Assert.DoesNotContain("does not react", output.ToString());
-	}
-
-	void LogIn() { Do("click SplashScreen_Texture", "click Key_1", "click Btn_OK"); }
 
 	/// <summary>Restarts the app on the PlayerPrefs as they are (a new launch).</summary>
 	static void Restart() { Engine.LoadLevel(1); Engine.Frame(); }

@@ -16,17 +16,6 @@ public class ScheduleTests : SceneTest
 	const string On = "Language_Select_Button_Active01", Off = "Language_Select_Button_Deactive01";
 	const string NewRecord = "*0*1000000*1#1#2*0#1#2|";
 
-	/// <summary>Runs host commands and fails on any script error they log.</summary>
-	void Run(params string[] lines)
-	{
-		StringWriter err = new StringWriter();
-		TextWriter old = Console.Error;
-		Console.SetError(err);
-		try { Do(lines); }
-		finally { Console.SetError(old); }
-		Assert.DoesNotContain("error:", err.ToString());
-	}
-
 	static string P(string key) { return PlayerPrefs.GetString(key); }
 
 	static string[] Times(int n, string line) { return Enumerable.Repeat(line, n).ToArray(); }
@@ -34,21 +23,22 @@ public class ScheduleTests : SceneTest
 	/// <summary>Admin log-in, Define schedule, then n new profiles.</summary>
 	void Profiles(int n)
 	{
-		Run("click SplashScreen_Texture", "click Key_1", "click Btn_OK", "click Btn_Define_Schedule");
-		Run(Times(n, "click Btn_Add_New_Profile"));
+		LogIn();
+		Do("click Btn_Define_Schedule");
+		Do(Times(n, "click Btn_Add_New_Profile"));
 	}
 
 	/// <summary>From Define schedule through a weekly profile's screens to its preset list.</summary>
 	void ToPresets(int row)
 	{
-		Run("click " + Rows + row + "/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next",
+		Do("click " + Rows + row + "/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next",
 			"click Weekly_Recurrence_Screen/Btn_Next", "click Profile_Screen/Btn_Next");
 	}
 
 	void AddPreset(int row, string button)
 	{
 		ToPresets(row);
-		Run("click Btn_Add_New_Preset", "click " + button, "click Add_New_Preset_Screen/Btn_Save");
+		Do("click Btn_Add_New_Preset", "click " + button, "click Add_New_Preset_Screen/Btn_Save");
 	}
 
 	/// <summary>Up from 0 or Down through the wrap, whichever is shorter, to reach target.</summary>
@@ -67,32 +57,32 @@ public class ScheduleTests : SceneTest
 		AddPreset(3, "btn_closed");
 		AddPreset(2, "btn_trading");
 
-		Run("click " + Rows + "1/New_Profile_sprite");
+		Do("click " + Rows + "1/New_Profile_sprite");
 		Assert.Equal("New Profile 1", Text("Password_Screen/lbl_input"));
-		Run("click Btn_Delete", "click Key_X", "click Btn_OK");
+		Do("click Btn_Delete", "click Key_X", "click Btn_OK");
 		Assert.Equal("New Profile X", Text(Rows + "1/New_Profile_sprite"));
 
 		GameObject list = Find("Define_Schedule_Screen/Add_Profile_Objects/Add_Profile_Prefabs");
 		Assert.False(Active("Define_Schedule_Screen/Btn_Up"));
-		Run("click Define_Schedule_Screen/Btn_Down");
+		Do("click Define_Schedule_Screen/Btn_Down");
 		Assert.Equal(120f, list.transform.localPosition.y);
 		Assert.True(Active("Define_Schedule_Screen/Btn_Up"));
 		Assert.False(Active("Define_Schedule_Screen/Btn_Down"));
-		Run("click Define_Schedule_Screen/Btn_Up");
+		Do("click Define_Schedule_Screen/Btn_Up");
 		Assert.Equal(0f, list.transform.localPosition.y);
 		Assert.False(Active("Define_Schedule_Screen/Btn_Up"));
 		Assert.True(Active("Define_Schedule_Screen/Btn_Down"));
 
-		Run("click " + Rows + "3/Btn_delete");
+		Do("click " + Rows + "3/Btn_delete");
 		Assert.False(Active(Rows + "3"));
 		Assert.True(Active(Rows + "2/Btn_delete"));
 		Assert.Equal("New Profile 0" + NewRecord + "New Profile X" + NewRecord + "New Profile 2" + NewRecord, P("Define_Schedule_Screen"));
 		Assert.Equal("01-01-2014#01-01-2015#0#0|01-01-2014#01-01-2015#0#1|01-01-2014#01-01-2015#0#2|", P("Profile_Screen"));
 		Assert.Equal("Trading*00:00*2*3|", P("Add_New_Preset_Screen"));
 
-		Run("click Define_Schedule_Screen/Btn_Back");
+		Do("click Define_Schedule_Screen/Btn_Back");
 		Assert.True(Active("Advanced_User_Screen"));
-		Run("click Btn_Define_Schedule", "click Define_Schedule_Screen/Btn_Save");
+		Do("click Btn_Define_Schedule", "click Define_Schedule_Screen/Btn_Save");
 		Assert.Equal(DateTime.Now.ToString("MMMM yyyy", CultureInfo.InvariantCulture), Text("Schedule_Overview/lbl_month"));
 	}
 
@@ -100,23 +90,23 @@ public class ScheduleTests : SceneTest
 	public void Job06_RecurrenceType()
 	{
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings");
+		Do("click " + Rows + "0/Btn_Profile_Settings");
 		Assert.Equal("New Profile 0", Text("Profile_Setting_Screen/lbl_title_profileName"));
 		Assert.Equal(On, Sprite("Radio_Weekly"));
-		Run("click Radio_Monthly");
+		Do("click Radio_Monthly");
 		Assert.Equal(Off, Sprite("Radio_Weekly"));
 		Assert.Equal(On, Sprite("Radio_Monthly"));
-		Run("click Profile_Setting_Screen/Btn_Next");
+		Do("click Profile_Setting_Screen/Btn_Next");
 		Assert.Equal("New Profile 0*1*1000000*1#1#2*0#1#2|", P("Define_Schedule_Screen"));
 		Assert.Equal("Monthly recurrence -", Text("Monthly_Recurrence_Screen/lbl_title1st"));
 		Assert.False(Active("Monthly_Recurrence_Screen/Year_Month1"));
 
-		Run("click Monthly_Recurrence_Screen/Btn_Back", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next");
+		Do("click Monthly_Recurrence_Screen/Btn_Back", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next");
 		Assert.Equal("2", P("Define_Schedule_Screen").Split('*')[1]);
 		Assert.Equal("Yearly recurrence -", Text("Monthly_Recurrence_Screen/lbl_title1st"));
 		Assert.True(Active("Monthly_Recurrence_Screen/Year_Month1"));
 
-		Run("click Monthly_Recurrence_Screen/Btn_Back", "click Radio_Weekly", "click Profile_Setting_Screen/Btn_Next");
+		Do("click Monthly_Recurrence_Screen/Btn_Back", "click Radio_Weekly", "click Profile_Setting_Screen/Btn_Next");
 		Assert.Equal("0", P("Define_Schedule_Screen").Split('*')[1]);
 		Assert.True(Active("Weekly_Recurrence_Screen"));
 	}
@@ -125,15 +115,15 @@ public class ScheduleTests : SceneTest
 	public void Job07_WeeklyRecurrence()
 	{
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next");
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next");
 		Assert.Equal("New Profile 0", Text("Weekly_Recurrence_Screen/lbl_title"));
 		Assert.Equal("check", Sprite("Weekly_Recurrence_Screen/Checkbox_Monday"));
 		Assert.Equal("check_deacti", Sprite("Weekly_Recurrence_Screen/Checkbox_Sunday"));
-		Run("click Weekly_Recurrence_Screen/Checkbox_Monday", "click Weekly_Recurrence_Screen/Checkbox_Wednesday",
+		Do("click Weekly_Recurrence_Screen/Checkbox_Monday", "click Weekly_Recurrence_Screen/Checkbox_Wednesday",
 			"click Weekly_Recurrence_Screen/Checkbox_Sunday", "click Weekly_Recurrence_Screen/Btn_Next");
 		Assert.Equal("New Profile 0*0*0010001*1#1#2*0#1#2|", P("Define_Schedule_Screen"));
 		Assert.Equal("New Profile 0", Text("Profile_Screen/lbl_title"));
-		Run("click Profile_Screen/Btn_Back");
+		Do("click Profile_Screen/Btn_Back");
 		Assert.Equal("check_deacti", Sprite("Weekly_Recurrence_Screen/Checkbox_Monday"));
 		Assert.Equal("check", Sprite("Weekly_Recurrence_Screen/Checkbox_Wednesday"));
 		Assert.Equal("check", Sprite("Weekly_Recurrence_Screen/Checkbox_Sunday"));
@@ -143,33 +133,33 @@ public class ScheduleTests : SceneTest
 	public void Job08_MonthlyYearlyRecurrence()
 	{
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next");
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next");
 		Assert.Equal("New Profile 0", Text("Monthly_Recurrence_Screen/lbl_title2nd"));
 		Assert.Equal("February", Text("Year_Month1"));
 		Assert.Equal("First", Text("Btn_Number"));
 		Assert.Equal(On, Sprite("Radio_Day"));
 
-		Run("click EditTextBox_Day", Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Save");
+		Do("click EditTextBox_Day", Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Save");
 		Assert.Equal("3", Text("EditTextBox_Day"));
 		Assert.Equal("New Profile 0*2*1000000*1#3#2*0#1#2|", P("Define_Schedule_Screen"));
 
-		Run(Times(10, "click Year_Month1"));
+		Do(Times(10, "click Year_Month1"));
 		Assert.Equal("December", Text("Year_Month1"));
-		Run(Times(11, "click Year_Month2"));
+		Do(Times(11, "click Year_Month2"));
 		Assert.Equal("January", Text("Year_Month2"));
-		Run(Times(5, "click Btn_Number"));
+		Do(Times(5, "click Btn_Number"));
 		Assert.Equal("First", Text("Btn_Number"));
-		Run(Times(4, "click Btn_Number"));
+		Do(Times(4, "click Btn_Number"));
 		Assert.Equal("Last", Text("Btn_Number"));
-		Run("click Radio_Every", "click Monthly_Recurrence_Screen/Checkbox_Monday", "click Monthly_Recurrence_Screen/Checkbox_Sunday");
+		Do("click Radio_Every", "click Monthly_Recurrence_Screen/Checkbox_Monday", "click Monthly_Recurrence_Screen/Checkbox_Sunday");
 		Assert.Equal(Off, Sprite("Radio_Day"));
 		Assert.Equal(On, Sprite("Radio_Every"));
-		Run("click Monthly_Recurrence_Screen/Btn_Next");
+		Do("click Monthly_Recurrence_Screen/Btn_Next");
 		Assert.Equal("New Profile 0*2*0000001*0#3#12*1#5#1|", P("Define_Schedule_Screen"));
 		Assert.True(Active("Profile_Screen"));
 
 		// Read back: the saved values show again.
-		Run("click Profile_Screen/Btn_Back");
+		Do("click Profile_Screen/Btn_Back");
 		Assert.Equal("December", Text("Year_Month1"));
 		Assert.Equal("Last", Text("Btn_Number"));
 		Assert.Equal("check", Sprite("Monthly_Recurrence_Screen/Checkbox_Sunday"));
@@ -179,26 +169,26 @@ public class ScheduleTests : SceneTest
 	public void Job09_ProfileDates()
 	{
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next");
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next");
 		Assert.Equal("01-01-2014", Text("Btn_Start_Date"));
 		Assert.Equal("01-01-2015", Text("Btn_End_Date"));
 
-		Run("click Btn_Start_Date");
+		Do("click Btn_Start_Date");
 		Assert.Equal("2014", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("2016", Text("Edit_Day_Date_Screen/date_year"));
 		Assert.Equal("December", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("31-12-2016", Text("Btn_Start_Date"));
 
 		// The end date starts the day after the start date.
-		Run("click Btn_End_Date");
+		Do("click Btn_End_Date");
 		Assert.Equal("2017", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Next");
+		Do(Ed + "Btn_Next");
 		Assert.Equal("January", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Next");
+		Do(Ed + "Btn_Next");
 		Assert.Equal("01", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("01-01-2017", Text("Btn_End_Date"));
 		Assert.Equal("31-12-2016#01-01-2017#0#0|", P("Profile_Screen"));
 	}
@@ -209,35 +199,35 @@ public class ScheduleTests : SceneTest
 		Profiles(1);
 		ToPresets(0);
 		Assert.Equal("New Profile 0", Text("Add_New_Preset_Screen/lbl_title"));
-		Run("click Btn_Add_New_Preset");
+		Do("click Btn_Add_New_Preset");
 		Assert.True(Active("Preset_man_override_Screen"));
-		Run("click btn_trading", "click Btn_Add_New_Preset", "click btn_closed");
+		Do("click btn_trading", "click Btn_Add_New_Preset", "click btn_closed");
 		Assert.Equal("Trading", Text(Presets + "0/Preset_Name"));
 		Assert.Equal("Closed", Text(Presets + "1/Preset_Name"));
 		Assert.Equal("00:00", Text(Presets + "1/Preset_Time"));
 		Assert.Equal("Trading*00:00*0*3|Closed*00:00*0*1|", P("Add_New_Preset_Screen"));
 
-		Run("click " + Presets + "1/Btn_Edit", Ed + "Btn_Down");
+		Do("click " + Presets + "1/Btn_Edit", Ed + "Btn_Down");
 		Assert.Equal("23", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("59", Text("Edit_Day_Date_Screen/lbl_min"));
-		Run(Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("23:59", Text(Presets + "1/Preset_Time"));
 		Assert.Equal("Trading*00:00*0*3|Closed*23:59*0*1|", P("Add_New_Preset_Screen"));
 
-		Run("click Btn_Add_New_Preset", "click btn_New_Preset1", "click Btn_Add_New_Preset", "click btn_All lights_OFF");
+		Do("click Btn_Add_New_Preset", "click btn_New_Preset1", "click Btn_Add_New_Preset", "click btn_All lights_OFF");
 		Assert.Equal("All lights OFF", Text(Presets + "3/Preset_Name"));
-		Run("click Add_New_Preset_Screen/Btn_Down");
+		Do("click Add_New_Preset_Screen/Btn_Down");
 		Assert.True(Active("Add_New_Preset_Screen/Btn_Up"));
-		Run("click Add_New_Preset_Screen/Btn_Up");
+		Do("click Add_New_Preset_Screen/Btn_Up");
 		Assert.False(Active("Add_New_Preset_Screen/Btn_Up"));
-		Run("click " + Presets + "3/Btn_delete");
+		Do("click " + Presets + "3/Btn_delete");
 		Assert.False(Active(Presets + "3"));
 		Assert.Equal("Trading*00:00*0*3|Closed*23:59*0*1|New Preset 1*00:00*0*5|", P("Add_New_Preset_Screen"));
 
-		Run("click Add_New_Preset_Screen/Btn_Back");
+		Do("click Add_New_Preset_Screen/Btn_Back");
 		Assert.Equal("New Profile 0", Text("Profile_Screen/lbl_title"));
-		Run("click Profile_Screen/Btn_Next", "click Add_New_Preset_Screen/Btn_Save", "wait 1.5");
+		Do("click Profile_Screen/Btn_Next", "click Add_New_Preset_Screen/Btn_Save", "wait 1.5");
 		Assert.True(Active("Define_Schedule_Screen"));
 	}
 
@@ -247,33 +237,33 @@ public class ScheduleTests : SceneTest
 		DateTime now = DateTime.Now, at = now.AddMinutes(2);
 		at = at.Date != now.Date ? now.Date.AddDays(1) : at.AddSeconds(-at.Second);
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next",
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next",
 			"click Weekly_Recurrence_Screen/Checkbox_Monday", "click Weekly_Recurrence_Screen/Checkbox_" + now.DayOfWeek,
 			"click Weekly_Recurrence_Screen/Btn_Next", "click Profile_Screen/Btn_Next",
 			"click Btn_Add_New_Preset", "click btn_stocking", "click " + Presets + "0/Btn_Edit");
-		Run(Step(at.Hour, 24));
-		Run(Ed + "Btn_Next");
-		Run(Step(at.Minute, 60));
-		Run(Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Step(at.Hour, 24));
+		Do(Ed + "Btn_Next");
+		Do(Step(at.Minute, 60));
+		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal(at.ToString("HH:mm"), Text(Presets + "0/Preset_Time"));
 
 		bool early = (at - DateTime.Now).TotalSeconds > 5;
-		Run("click Add_New_Preset_Screen/Btn_Save", "wait 2");
+		Do("click Add_New_Preset_Screen/Btn_Save", "wait 2");
 		if (early) Assert.False(Active("scheduleBtn"));
-		Run("wait 130");
+		Do("wait 130");
 		Assert.All(Find("LightGroup1").GetComponentsInChildren<Light>(), l => Assert.Equal(0.5f, l.intensity));
 		Assert.All(Find("LightGroup9").GetComponentsInChildren<Light>(), l => Assert.Equal(1f, l.intensity));
-		Run("click scheduleBtn");
+		Do("click scheduleBtn");
 		Assert.Equal("01-01-2014", Text("startTimeTxt"));
 		Assert.Equal("01-01-2015", Text("endTimeTxt"));
 
-		Run("click fastForword");
+		Do("click fastForword");
 		Assert.Equal("10", Text("timerTxt"));
-		Run("wait 1.5");
+		Do("wait 1.5");
 		Assert.Equal("09", Text("timerTxt"));
-		Run("wait 8");
+		Do("wait 8");
 		Assert.Equal("01", Text("timerTxt"));
-		Run("wait 1");
+		Do("wait 1");
 		Assert.False(Active("timerTxt"));
 		Assert.False(Active("scheduleBtn"));
 		Assert.False(Active("schedulePnl"));
@@ -297,27 +287,27 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("Closed", Text(Presets + "0/Preset_Name"));
 		Assert.Equal("Stocking", Text(Presets + "1/Preset_Name"));
 		Assert.False(Active(Presets + "2"));
-		Run("click " + Presets + "1/Btn_Edit", Ed + "Btn_Up", Ed + "Btn_Next");
+		Do("click " + Presets + "1/Btn_Edit", Ed + "Btn_Up", Ed + "Btn_Next");
 		Assert.Equal("00", Text("Edit_Day_Date_Screen/lbl_min"));
-		Run(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("Trading*00:00*1*3|Closed*00:00*0*1|Stocking*01:01*0*2|", P("Add_New_Preset_Screen"));
-		Run("click " + Presets + "1/Btn_Edit");
+		Do("click " + Presets + "1/Btn_Edit");
 		Assert.Equal("01", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Run(Ed + "Btn_Back", "click Add_New_Preset_Screen/Btn_Save");
+		Do(Ed + "Btn_Back", "click Add_New_Preset_Screen/Btn_Save");
 
-		Run("click " + Rows + "1/Btn_Profile_Settings", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next",
+		Do("click " + Rows + "1/Btn_Profile_Settings", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next",
 			"click Monthly_Recurrence_Screen/Btn_Back", "click Profile_Setting_Screen/Btn_Back",
 			"click " + Rows + "1/New_Profile_sprite", "click Key_Space", "click Key_A", "click Btn_OK");
 		Assert.Equal("New Profile 0" + NewRecord + "New Profile 1 A*2*1000000*1#1#2*0#1#2|", P("Define_Schedule_Screen"));
-		Run("click " + Rows + "1/Btn_Profile_Settings");
+		Do("click " + Rows + "1/Btn_Profile_Settings");
 		Assert.Equal("New Profile 1 A", Text("Profile_Setting_Screen/lbl_title_profileName"));
 		Assert.Equal(On, Sprite("Radio_Yearly"));
 
-		Run("click Profile_Setting_Screen/Btn_Back", "click " + Rows + "1/Btn_delete");
+		Do("click Profile_Setting_Screen/Btn_Back", "click " + Rows + "1/Btn_delete");
 		Assert.Equal("New Profile 0" + NewRecord, P("Define_Schedule_Screen"));
 		Assert.Equal("01-01-2014#01-01-2015#0#0|", P("Profile_Screen"));
 		Assert.Equal("Closed*00:00*0*1|Stocking*01:01*0*2|", P("Add_New_Preset_Screen"));
-		Run("click Btn_Add_New_Profile");
+		Do("click Btn_Add_New_Profile");
 		Assert.Equal("New Profile 1", Text(Rows + "1/New_Profile_sprite"));
 		Assert.Equal("01-01-2014#01-01-2015#0#0|01-01-2014#01-01-2015#0#1|", P("Profile_Screen"));
 	}
@@ -327,43 +317,43 @@ public class ScheduleTests : SceneTest
 	public void SteppersWrap()
 	{
 		Profiles(1);
-		Run("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next", "click Btn_Start_Date");
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next", "click Btn_Start_Date");
 		string shown = "Edit_Day_Date_Screen/yr_mnth_day_hr";
-		Run(Ed + "Btn_Down", Ed + "Btn_Down");
+		Do(Ed + "Btn_Down", Ed + "Btn_Down");
 		Assert.Equal("2080", Text(shown));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("2013", Text(shown));
-		Run(Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("December", Text(shown));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("January", Text(shown));
-		Run(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("31", Text(shown));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("01", Text(shown));
-		Run(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("31-12-2013#01-01-2015#0#0|", P("Profile_Screen"));
 
-		Run("click Profile_Screen/Btn_Next", "click Btn_Add_New_Preset", "click btn_closed", "click " + Presets + "0/Btn_Edit", Ed + "Btn_Down");
+		Do("click Profile_Screen/Btn_Next", "click Btn_Add_New_Preset", "click btn_closed", "click " + Presets + "0/Btn_Edit", Ed + "Btn_Down");
 		Assert.Equal("23", Text(shown));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("00", Text(shown));
-		Run(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("59", Text("Edit_Day_Date_Screen/lbl_min"));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("00", Text("Edit_Day_Date_Screen/lbl_min"));
-		Run(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("Closed*23:59*0*1|", P("Add_New_Preset_Screen"));
 
 		// The day of the month, saved as it is when not stepped.
-		Run("click Add_New_Preset_Screen/Btn_Back", "click Profile_Screen/Btn_Back", "click Weekly_Recurrence_Screen/Btn_Back",
+		Do("click Add_New_Preset_Screen/Btn_Back", "click Profile_Screen/Btn_Back", "click Weekly_Recurrence_Screen/Btn_Back",
 			"click Radio_Monthly", "click Profile_Setting_Screen/Btn_Next", "click EditTextBox_Day", Ed + "Btn_Save");
 		Assert.Equal("1", Text("EditTextBox_Day"));
-		Run("click EditTextBox_Day", Ed + "Btn_Down");
+		Do("click EditTextBox_Day", Ed + "Btn_Down");
 		Assert.Equal("31", Text(shown));
-		Run(Ed + "Btn_Up");
+		Do(Ed + "Btn_Up");
 		Assert.Equal("1", Text(shown));
-		Run(Ed + "Btn_Down", Ed + "Btn_Save");
+		Do(Ed + "Btn_Down", Ed + "Btn_Save");
 		Assert.Equal("New Profile 0*1*1000000*1#31#2*0#1#2|", P("Define_Schedule_Screen"));
 	}
 
@@ -383,7 +373,7 @@ public class ScheduleTests : SceneTest
 		PlayerPrefs.SetString("Profile_Screen", d);
 		PlayerPrefs.SetString("Add_New_Preset_Screen", p);
 		Code<MainUI>().resetAllBackgroundTimer();
-		Run("wait 130");
+		Do("wait 130");
 		return Active("scheduleBtn");
 	}
 

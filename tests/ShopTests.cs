@@ -7,24 +7,8 @@ using Xunit;
 /// Preset list and editor (jobs 15-16), carousel, camera swipe, document viewer, wiring walkthrough
 /// and movie progress (jobs 20-24), and the rules they rest on.
 /// </summary>
-public class ShopTests : SceneTest, IDisposable
+public class ShopTests : SceneTest
 {
-	readonly StringWriter errors = new StringWriter();
-	readonly TextWriter stderr = Console.Error;
-
-	public ShopTests() { Console.SetError(errors); }
-
-	/// <summary>Every command found its object and it reacted; no script error was logged.</summary>
-	public void Dispose()
-	{
-		Console.SetError(stderr);
-		Assert.DoesNotContain("no active object", output.ToString());
-		Assert.DoesNotContain("does not react", output.ToString());
-		Assert.DoesNotContain("error:", errors.ToString());
-	}
-
-	void LogIn() { Do("click SplashScreen_Texture", "click Key_1", "click Btn_OK"); }
-
 	/// <summary>Types each character on the keypad, then OK.</summary>
 	void Type(string keys, int deletes = 0)
 	{
