@@ -143,7 +143,11 @@ namespace UnityEngine
 			string path = url.StartsWith("file://", StringComparison.Ordinal) ? url.Substring(7) : url.Contains("://") ? null : url;
 			if (path == null) { error = "unsupported url: " + url; return; }
 			if (!File.Exists(path)) { error = "file not found: " + path; return; }
-			texture = new Texture2D(0, 0) { name = Path.GetFileNameWithoutExtension(path), bytes = File.ReadAllBytes(path) };
+			byte[] b = File.ReadAllBytes(path);
+			// A PNG's size stands big-endian at bytes 16 to 23 of its header; other formats keep 0 x 0.
+			bool png = b.Length >= 24 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G';
+			texture = new Texture2D(png ? b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19] : 0, png ? b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23] : 0)
+				{ name = Path.GetFileNameWithoutExtension(path), bytes = b };
 		}
 	}
 
