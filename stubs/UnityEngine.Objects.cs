@@ -125,10 +125,11 @@ namespace UnityEngine
 		{
 			if (name.Contains("/"))
 			{
+				// A leading '/' anchors the path at a root; otherwise it may start at any object.
 				var parts = name.TrimStart('/').Split('/');
-				foreach (var root in Engine.Roots())
+				foreach (var start in name.StartsWith("/") ? Engine.Roots() : Walk())
 				{
-					var hit = FindPath(root.transform, parts, 0);
+					var hit = FindPath(start.transform, parts, 0);
 					if (hit != null) return hit;
 				}
 				return null;
