@@ -46,10 +46,6 @@ public static class Shop
 		for (int i = 0; i < 11; i++) areas[i] = Go("Area" + (i + 1), shop).AddComponent<TextMesh>();
 		for (int i = 0; i < 11; i++) { highlights[i] = Go("Highlight" + (i + 1), shop, false); highlights[i].AddComponent<MeshRenderer>(); highlights[i].AddComponent<blinkAreaHighlght>(); }
 		GameObject cam3d = Go("cam3d"); cam3d.transform.position = new Vector3(0, 6, -12); cam3d.AddComponent<Camera>().rect = new Rect(0, 0.3f, 1, 0.7f);
-		// A screen in the shop plays a movie; TestComplete moves its progress slider.
-		GameObject movie = Go("movieScreen", shop);
-		movie.AddComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount = 300;
-		movie.AddComponent<TestComplete>().videobar = Go("movieBar", movie).AddComponent<UISlider>().gameObject;
 
 		// The document viewer: five documents of placeholder pages in one scroll view, one contents
 		// list each, and one scroll bar whose changes fetch the open document's pages.
@@ -81,13 +77,14 @@ public static class Shop
 		Sprite("pdfReturnBtn", pdf, "return"); Sprite("pdfcloseBtn", pdf, "close");
 
 		// The video panel, at the root so that VideoPlayer.Play finds its icon list by path. No script
-		// opens it, so the app starts on it; its return/close buttons lead to the 3D view.
+		// opens it, so the app starts on it, playing the first video (TestComplete moves the progress
+		// bar); its return/close buttons rewind that video and lead to the 3D view.
 		GameObject vid = Go("video_panel"), zoom = Go("videoZoomArea", vid), right = Go("RightSideObj", vid);
 		videos = new GameObject[13];
-		for (int i = 0; i < 13; i++) { videos[i] = Go("video" + i, zoom); videos[i].AddComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount = 300; videos[i].AddComponent<playVideo>(); }
+		for (int i = 0; i < 13; i++) { videos[i] = Go("video" + i, zoom, i == 0); videos[i].AddComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount = 300; videos[i].AddComponent<playVideo>(); }
 		Go("Right_Scrooll_Obj", right); Go("video_scrollbar", right).AddComponent<UIScrollBar>(); Sprite("videoIconBtn", right, "Mov_Button_00");
 		Go("sound_slider", Go("soundsliderPanel", vid)).AddComponent<UISlider>();
-		Go("videoBaseBar", vid).AddComponent<UISlider>(); Go("videoSlider", vid).AddComponent<UISlider>();
+		videos[0].AddComponent<TestComplete>().videobar = Go("videoBaseBar", vid).AddComponent<UISlider>().gameObject; Go("videoSlider", vid).AddComponent<UISlider>();
 		Label("remainingTxt", vid, "00:00"); Label("totalTimeTxt", vid, "00:00"); Label("videoNameTxt", vid, "");
 		Sprite("fullScreenVideo", vid, "expand_fs2"); Sprite("Btn_return", vid, "return"); Sprite("videoCloseBtn", vid, "close").name = "Btn_return";
 

@@ -422,12 +422,15 @@ public class ShopTests : SceneTest
 	[Fact]
 	public void Job24_MovieProgress()
 	{
-		MoviePlayer movie = Find("Shop/movieScreen").GetComponent<MoviePlayer>();
-		UISlider bar = Find("Shop/movieScreen/movieBar").GetComponent<UISlider>();
+		MoviePlayer movie = Find("video_panel/videoZoomArea/video0").GetComponent<MoviePlayer>();
+		UISlider bar = Find("video_panel/videoBaseBar").GetComponent<UISlider>();
 		Do("wait 5");
 		Assert.InRange(movie.videoFrame, 140, 160);
 		Assert.Equal(movie.videoFrame / 300f, bar.value, 4);
 		Do("wait 6");
 		Assert.Equal(1f, bar.value);
+		// Return closes the panel and rewinds the video.
+		Do("click Btn_return");
+		Assert.Equal(0, movie.videoFrame);
 	}
 }
