@@ -82,8 +82,9 @@ public class ScheduleTests : SceneTest
 
 		Do("click Define_Schedule_Screen/Btn_Back");
 		Assert.True(Active("Advanced_User_Screen"));
+		DateTime before = DateTime.Now;
 		Do("click Btn_Define_Schedule", "click Define_Schedule_Screen/Btn_Save");
-		Assert.Equal(DateTime.Now.ToString("MMMM yyyy", CultureInfo.InvariantCulture), Text("Schedule_Overview/lbl_month"));
+		Assert.Contains(Text("Schedule_Overview/lbl_month"), new[] { before, DateTime.Now }.Select(d => d.ToString("MMMM yyyy", CultureInfo.InvariantCulture)));
 	}
 
 	[Fact]
