@@ -83,10 +83,9 @@ public static class Host
 			return;
 		}
 		// A scene loaded in that frame gets its first frame too (its Starts), as after Start.
-		int level = Engine.LoadedLevel;
-		SmartLocTutorial panel = Screens.smartLoc;
+		int loads = Engine.Loads;
 		Engine.Frame();
-		if (Engine.LoadedLevel != level || (object)Screens.smartLoc != panel) Engine.Frame();
+		if (Engine.Loads != loads) Engine.Frame();
 	}
 
 	/// <summary>One line an active object, indented by depth, with what its components show.</summary>

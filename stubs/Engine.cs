@@ -62,6 +62,9 @@ namespace UnityEngine
 		/// <summary>The scene loaded last (-1 before any).</summary>
 		public static int LoadedLevel { get; private set; } = -1;
 
+		/// <summary>How many scene loads have run (a reload of the same scene counts too).</summary>
+		public static int Loads { get; private set; }
+
 		public static void RegisterScene(int index, Action build) { scenes[index] = build; }
 
 		/// <summary>A new root object outside the scene, returned by Resources.Load(name).</summary>
@@ -88,6 +91,7 @@ namespace UnityEngine
 				if (go.transform.parent == null && !go.prefab) DestroyNow(go);
 			Sweep();
 			LoadedLevel = index;
+			Loads++;
 			building = true;
 			try { build(); } finally { building = false; }
 			foreach (var b in behaviours.ToArray())
