@@ -214,8 +214,6 @@ public class Edit_Day_Date : MonoBehaviour {
 					
 					up_down_counter = 0;
 					counter--;
-					// value is set to mnth only here, so Down's "value > mnth" guard compares
-					// against the restored month.
 					value = mnth;
 				}
 				else if(lastScreen == "Add_New_Preset_Screen")
@@ -351,61 +349,9 @@ public class Edit_Day_Date : MonoBehaviour {
 			case 2:
 				if(lastScreen == "Profile_Screen")
 				{
-					// Maps the displayed month back to a number by its English name; with a
-					// non-English localization no case matches, value2 stays 0 and "00" is
-					// written.
-					string str_mnth = yr_mnth_day_hr.text;
-					int value2 = 0;
-					switch(str_mnth)
-					{
-					case "January":
-						value2 = 1;
-						break;
-						
-					case "February":
-						value2 = 2;
-						break;
-						
-					case "March":
-						value2 = 3;
-						break;
-						
-					case "April":
-						value2 = 4;
-						break;
-						
-					case "May":
-						value2 = 5;
-						break;
-						
-					case "June":
-						value2 = 6;
-						break;
-						
-					case "July":
-						value2 = 7;
-						break;
-						
-					case "August":
-						value2 = 8;
-						break;
-						
-					case "September":
-						value2 = 9;
-						break;
-						
-					case "October":
-						value2 = 10;
-						break;
-						
-					case "November":
-						value2 = 11;
-						break;
-						
-					case "December":
-						value2 = 12;
-						break;
-					}
+					// The month number is the month step's base plus its offset, as shown, in every
+					// language.
+					int value2 = mnth + up_down_counter;
 					// Zero-pads to two digits, e.g. 3 -> "03", 11 -> "11".
 					if(value2 < 10)
 					{	
@@ -662,21 +608,21 @@ public class Edit_Day_Date : MonoBehaviour {
 			{
 				if(counter == 0)
 				{
-					if(value > year)
+					if(up_down_counter > 0)
 					{
 						up_down_counter --;
 					}
 				}
 				else if(counter == 1)
 				{
-					if(value > mnth)
+					if(up_down_counter > 0)
 					{
 						up_down_counter --;
 					}
 				}
 				else if(counter == 2)
 				{
-					if(value > date)
+					if(up_down_counter > 0)
 					{
 						up_down_counter --;
 					}
@@ -911,6 +857,9 @@ public class Edit_Day_Date : MonoBehaviour {
 		lastScreen = lastActiveScreen;
 		lbl_heading.text = smartLoc.languageManager.GetTextValue("Str.settimedate");
 		
+		// Every opening steps from the stored value, so clear any offset left from a previous one.
+		up_down_counter = 0;
+		
 		if(lastActiveScreen == "Monthly_Recurrence_Screen")
 		{
 			day_MnthlyRecurrenceScreen();
@@ -944,8 +893,6 @@ public class Edit_Day_Date : MonoBehaviour {
 		}
 		else if(lastActiveScreen == "Profile_Screen")
 		{
-			// Clear any offset left from a previous session before loading the stored date.
-			up_down_counter = 0;
 			getDate_ProfileScreen(editClickIndex);
 		
 			lbl_Upr_Date.text = smartLoc.languageManager.GetTextValue("Str.date");

@@ -143,6 +143,9 @@ public class ScheduleTests : SceneTest
 		Do("click EditTextBox_Day", Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Save");
 		Assert.Equal("3", Text("EditTextBox_Day"));
 		Assert.Equal("New Profile 0*2*1000000*1#3#2*0#1#2|", P("Define_Schedule_Screen"));
+		// Opened again after Back, the picker steps from the stored day.
+		Do("click EditTextBox_Day", Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Back", "click EditTextBox_Day", Ed + "Btn_Up", Ed + "Btn_Save");
+		Assert.Equal("4", Text("EditTextBox_Day"));
 
 		Do(Times(10, "click Year_Month1"));
 		Assert.Equal("December", Text("Year_Month1"));
@@ -156,7 +159,7 @@ public class ScheduleTests : SceneTest
 		Assert.Equal(Off, Sprite("Radio_Day"));
 		Assert.Equal(On, Sprite("Radio_Every"));
 		Do("click Monthly_Recurrence_Screen/Btn_Next");
-		Assert.Equal("New Profile 0*2*0000001*0#3#12*1#5#1|", P("Define_Schedule_Screen"));
+		Assert.Equal("New Profile 0*2*0000001*0#4#12*1#5#1|", P("Define_Schedule_Screen"));
 		Assert.True(Active("Profile_Screen"));
 
 		// Read back: the saved values show again.
@@ -192,6 +195,22 @@ public class ScheduleTests : SceneTest
 		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("01-01-2017", Text("Btn_End_Date"));
 		Assert.Equal("31-12-2016#01-01-2017#0#0|", P("Profile_Screen"));
+	}
+
+	/// <summary>The month is saved as shown in any language; the end date's Down stops at its base at every step.</summary>
+	[Fact]
+	public void ProfileDates_MonthInAnyLanguageAndEndDateFloor()
+	{
+		PlayerPrefs.SetInt("Flag_Screen", 2);
+		Profiles(1);
+		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next",
+			"click Btn_Start_Date", Ed + "Btn_Next", Ed + "Btn_Up");
+		Assert.Equal("Februar", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Next", Ed + "Btn_Next", Ed + "Btn_Save");
+		Assert.Equal("01-02-2014#01-01-2015#0#0|", P("Profile_Screen"));
+
+		Do("click Btn_End_Date", Ed + "Btn_Up", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Assert.Equal("01-02-2014#02-02-2014#0#0|", P("Profile_Screen"));
 	}
 
 	[Fact]
