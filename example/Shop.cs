@@ -63,8 +63,11 @@ public static class Shop
 			PageData pd = Go(docNames[d] + "Pages", inner, false).AddComponent<PageData>();
 			docs[d] = pd.gameObject; pd.pdf_page_no = pageNo; pd.innerPage = inner; pd.loading = blank; pd.url = new string[Pages];
 			for (int p = 0; p < Pages; p++) { pd.url[p] = Path.Combine(AppContext.BaseDirectory, "Pages", "page" + (p + 1) + ".png"); Go("page" + (p + 1), docs[d]).AddComponent<UITexture>().mainTexture = blank; }
-			// Inspector wiring: the scroll bar's onChange calls loadPageTexture of the open document.
-			sb.onChange.Add(new EventDelegate(() => { if (pd.gameObject.activeInHierarchy) pd.loadPageTexture(Mathf.RoundToInt(sb.value * (Pages - 1)), Pages); }));
+			// Inspector wiring: the scroll bar's onChange calls loadPageTexture of the open document, and so
+			// does the document's first showing, since opening it may leave the bar where it stands.
+			EventDelegate fetch = new EventDelegate(() => { if (pd.gameObject.activeInHierarchy) pd.loadPageTexture(Mathf.RoundToInt(sb.value * (Pages - 1)), Pages); });
+			sb.onChange.Add(fetch);
+			docs[d].AddComponent<StartEvent>().onStart = fetch;
 			PageToContentLink link = Go(docNames[d] + "Contents", pdf, false).AddComponent<PageToContentLink>();
 			contents[d] = link.gameObject; link.scrollBar = sb; link.textColor = new Color(1f, 0.6f, 0f); link.pageLink = new float[] { 0f, 0.5f, 1f };
 			link.contentList = new GameObject[3];
@@ -152,4 +155,11 @@ public static class Shop
 	{
 		UISprite s = Go(name, parent, active).AddComponent<UISprite>(); s.spriteName = sprite; return s;
 	}
+}
+
+/// <summary>Scene script: runs its delegate when its object is first shown.</summary>
+public class StartEvent : MonoBehaviour
+{
+	public EventDelegate onStart;
+	void Start() { onStart.Execute(); }
 }

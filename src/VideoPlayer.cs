@@ -97,10 +97,12 @@ public class VideoPlayer : MonoBehaviour
 						innerContainer.transform.localPosition = defaultscrollView;
 						pdfLeftSideContainer.GetComponentInChildren<UIScrollBar> ().value = 0;
 				}
-		fullScreenBtn.GetComponent<UISprite> ().spriteName = "expand_fs";
+		// A document opens out of full screen, through the button's own collapse branch.
+		if (fullScreenBtn.GetComponent<UISprite> ().spriteName == "collapse_fs")
+			OnpdfBtnClick (fullScreenBtn);
 		innerContainer.GetComponent<UIScrollView> ().movement = UIScrollView.Movement.Unrestricted;
-		// The page scale resets every time, but scaleFactor is not reset, so the next zoom step
-		// starts from the earlier factor.
+		// The page scale and its zoom factor reset every time.
+		scaleFactor = 1f;
 		currentActivePage.transform.localScale = Vector3.one;
 		lastActivePdf = pdfListIndex;
     }  

@@ -334,10 +334,24 @@ public class ShopTests : SceneTest
 		Assert.Equal("5", Text("pageNo"));
 		Do("click FloorPlanUI/pdfPanel/guideContents/videoLink");
 		Assert.Contains("open url: https://www.youtube.com/watch?v=zgoPN8qpKZ0", output.ToString());
+		Transform inner = Find("innerContainer").transform;
+		Do("click FloorPlanUI/pdfPanel/guideContents/0", "click fullScreenBtn", "wait 1");
+		float fullY = inner.localPosition.y;
 		Do("click pdfcloseBtn");
 		Assert.False(Active("FloorPlanUI/pdfPanel"));
 		Assert.True(Active("cam3d"));
 		Assert.True(Active("FloorPlanUI/Carousel"));
+
+		// Closed zoomed in full screen with the bar at 0, another document opens with its pages, out of
+		// full screen, at zoom 1.
+		Swipe(-1);
+		Do("click FloorPlanUI/Carousel/manual", "wait 0.1");
+		Assert.Equal("page1", Find("manualPages/page1").GetComponent<UITexture>().mainTexture.name);
+		Assert.Equal(1f, Find("pdfLeftSide").transform.localScale.x, 3);
+		Assert.Equal("blank", Find("pdf_base_texture").GetComponent<UITexture>().mainTexture.name);
+		Do("wait 1", "click fullScreenBtn", "click zoomIn");
+		Assert.Equal(fullY, inner.localPosition.y, 3);
+		Assert.Equal(1.2f, Find("manualPages").transform.localScale.x, 3);
 	}
 
 	[Fact]
