@@ -199,8 +199,8 @@ case "Radio_Dansk":
 					mainCls.getStoreData["Advanced_User_Screen"].activeObj.SetActive(true);	
 					mainCls.activePanel=mainCls.getStoreData["Advanced_User_Screen"].activeObj;
 					
-					// The number saved is the one of the radio clicked last, or 3 if none was
-					// clicked since this component was created.
+					// The number saved is the marked radio's: the one clicked last, or the saved one
+					// the screen opened with.
 					PlayerPrefs.SetInt("Flag_Screen",flag_value);
 					
 					// The advanced panel was made active and stored in activePanel just above, so
@@ -338,12 +338,13 @@ case "Radio_Dansk":
 	}
 	/// <summary>
 	/// Marks the button of the saved number, e.g. saved 5 marks btns[4]. The saved number must be
-	/// between 1 and 12 because it indexes btns without a check. It does not change the language or
-	/// flag_value.
+	/// between 1 and 12 because it indexes btns without a check. It does not change the language;
+	/// flag_value becomes that number, so Save without a click keeps it.
 	/// </summary>
 	public void setRadioBtnValue()
 	{
 		int flagValue=PlayerPrefs.GetInt("Flag_Screen");
+		flag_value=flagValue;
 		resetRadioValues();
 		
 		btns[flagValue-1].GetComponentInChildren<UISprite>().spriteName="Language_Select_Button_Active01";

@@ -306,6 +306,10 @@ public class PanelTests : SceneTest
 		Do("click Help_Screen/Btn_back", "click Btn_Flag");
 		Assert.Equal(On, Sprite("Radio_Deutsch"));
 		Assert.Equal(Off, Sprite("Radio_Francais"));
+		// Save with no click keeps the marked language.
+		Do("click Btn_Save");
+		Assert.Equal(2, PlayerPrefs.GetInt("Flag_Screen"));
+		Assert.Equal("Abmelden", Text("Advanced_User_Screen/Btn_LogOut"));
 	}
 
 	[Fact]
