@@ -28,11 +28,16 @@ public class Preset_Manual_Clck : MonoBehaviour
 		switch (obj.name)
 		{
 		case "Btn_Back":
-			string back = mainCls.getStoreData["Preset_manual_Click_Screen"].previousScreenVal;
+			// A staff log-in goes back the way it came: to the presets, whose Back leads to the keypad.
+			bool staff = !mainCls.getStoreData["Password_Screen"].activeObj.GetComponent<passwrd_screen>().adminLogin;
+			string back = staff ? "Preset_man_override_Screen" : mainCls.getStoreData["Preset_manual_Click_Screen"].previousScreenVal;
 			mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(false);
 			mainCls.getStoreData[back].activeObj.SetActive(true);
 			mainCls.activePanel = mainCls.getStoreData[back].activeObj;
-			mainCls.activePanel.GetComponent<adv_user_screen>().translateLabels();
+			if (staff)
+				mainCls.activePanel.GetComponent<Preset_man_override>().updateBackScreen("Password_Screen");
+			else
+				mainCls.activePanel.GetComponent<adv_user_screen>().translateLabels();
 			break;
 		}
 	}

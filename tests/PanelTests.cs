@@ -111,6 +111,10 @@ public class PanelTests : SceneTest
 		Assert.Equal("Manuelle Voreinstellung", Text("Password_Screen/lbl_heading"));
 		Do("click Key_1", "click Btn_OK");
 		Assert.True(Active("Preset_man_override_Screen"));
+		// Back from a chosen preset leads the staff user back, never to the admin menu.
+		Do("click btn_stocking", "click Preset_manual_Click_Screen/Btn_Back");
+		Assert.False(Active("Advanced_User_Screen"));
+		Assert.True(Active("Preset_man_override_Screen"));
 		Do("click Preset_man_override_Screen/Btn_Back");
 		Assert.True(Active("Password_Screen"));
 		Assert.Equal("Manuelle Voreinstellung", Text("Password_Screen/lbl_heading"));
