@@ -606,26 +606,10 @@ public class Edit_Day_Date : MonoBehaviour {
 			// stops at 15.
 			if(editClickIndex == 1 && lastScreen == "Profile_Screen")
 			{
-				if(counter == 0)
+				// Every step (year, month, day) compares its own offset from its base.
+				if(counter <= 2 && up_down_counter > 0)
 				{
-					if(up_down_counter > 0)
-					{
-						up_down_counter --;
-					}
-				}
-				else if(counter == 1)
-				{
-					if(up_down_counter > 0)
-					{
-						up_down_counter --;
-					}
-				}
-				else if(counter == 2)
-				{
-					if(up_down_counter > 0)
-					{
-						up_down_counter --;
-					}
+					up_down_counter --;
 				}
 			}
 			else
