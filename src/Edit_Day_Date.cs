@@ -116,9 +116,10 @@ public class Edit_Day_Date : MonoBehaviour {
 			case 1:
 				if(lastScreen == "Profile_Screen")
 				{
-					// Moves the committed year back into the editable label so it can be changed
-					// again.
+					// Moves the committed year back into the editable label and makes it the base,
+					// so it can be changed again from there.
 					yr_mnth_day_hr.text = string.Empty+date_year.text;
+					year = int.Parse(date_year.text);
 					
 					date_year.text = "-";
 					
@@ -132,6 +133,8 @@ public class Edit_Day_Date : MonoBehaviour {
 				}
 				else if(lastScreen == "Add_New_Preset_Screen")
 				{
+					hours = int.Parse(date_day.text);
+					up_down_counter = 0;
 					lbl_min.text = "-";
 					date_day.text = "-";
 					counter--;
@@ -219,6 +222,7 @@ public class Edit_Day_Date : MonoBehaviour {
 				else if(lastScreen == "Add_New_Preset_Screen")
 				{
 					lbl_min.text = string.Empty+date_mnth.text;
+					minutes = int.Parse(date_mnth.text);
 					date_mnth.text = "-";
 					yr_mnth_day_hr.text = string.Empty+date_day.text;
 					lbl_setDate.text = smartLoc.languageManager.GetTextValue("Str.settime");
@@ -237,6 +241,7 @@ public class Edit_Day_Date : MonoBehaviour {
 				if(lastScreen == "Profile_Screen")
 				{
 					yr_mnth_day_hr.text = string.Empty+date_day.text;
+					date = int.Parse(date_day.text);
 					date_day.text = "-";
 					
 					lbl_Lwr_hrs_mins.text = smartLoc.languageManager.GetTextValue("Str.day");
@@ -366,7 +371,8 @@ public class Edit_Day_Date : MonoBehaviour {
 					
 					Debug.Log(string.Empty+date);
 					// Starts the day step from the stored date, not from any earlier up/down
-					// offset.
+					// offset, at most the chosen month's last day.
+					date = System.Math.Min(date, System.DateTime.DaysInMonth(int.Parse(date_year.text), value2));
 					if(date < 10)
 					{
 						yr_mnth_day_hr.text = "0"+date;
@@ -575,10 +581,10 @@ public class Edit_Day_Date : MonoBehaviour {
 				break;
 
 			case 2:
-				// Days are limited only to 1..31; no check against the chosen month or leap years.
+				// Days run from 1 to the chosen month's last day, leap years included.
 				value = date + up_down_counter;
 				
-				if(value > 31)
+				if(value > System.DateTime.DaysInMonth(int.Parse(date_year.text), int.Parse(date_mnth.text)))
 				{
 					date = 1;
 					value = 1;
@@ -601,13 +607,16 @@ public class Edit_Day_Date : MonoBehaviour {
 			break;
 		
 		case "Btn_Down":
-			// When editing the profile's second date (index 1), Down will not go below the value
-			// loaded for the current step, so it cannot step before its base; e.g. base day 15
-			// stops at 15.
+			// When editing the profile's second date (index 1), Down will not go before the day
+			// after the start date; a step not chosen yet counts at its highest, so a later year
+			// frees every month and day.
 			if(editClickIndex == 1 && lastScreen == "Profile_Screen")
 			{
-				// Every step (year, month, day) compares its own offset from its base.
-				if(counter <= 2 && up_down_counter > 0)
+				System.DateTime floor = new System.DateTime(startDate_Year, startDate_Month, startDate_Day).AddDays(1);
+				int y = counter == 0 ? year + up_down_counter - 1 : int.Parse(date_year.text);
+				int m = counter == 1 ? mnth + up_down_counter - 1 : counter == 0 ? 12 : int.Parse(date_mnth.text);
+				int d = counter == 2 ? date + up_down_counter - 1 : 31;
+				if(counter <= 2 && y * 10000 + m * 100 + d >= floor.Year * 10000 + floor.Month * 100 + floor.Day)
 				{
 					up_down_counter --;
 				}
@@ -771,12 +780,12 @@ public class Edit_Day_Date : MonoBehaviour {
 			case 2:
 				value = date + up_down_counter;
 				
-				// Day wraps 1 -> 31.
+				// Day wraps 1 -> the chosen month's last day.
 				if(value < 1)
 				{
 					date = 0;
-					value = 31;
-					up_down_counter = 31;
+					value = System.DateTime.DaysInMonth(int.Parse(date_year.text), int.Parse(date_mnth.text));
+					up_down_counter = value;
 				}
 				
 				if(value > 0 && value < 10)
@@ -992,7 +1001,7 @@ public class Edit_Day_Date : MonoBehaviour {
 				date = int.Parse(temp2.Split(new char[]{'-'})[0]);
 				
 				// Noon is appended only to satisfy the parse format; the time is not used.
-				System.DateTime date1 = System.DateTime.ParseExact(temp+ " " + "12:00 PM", "dd-MM-yyyy hh:mm tt", null);
+				System.DateTime date1 = System.DateTime.ParseExact(temp+ " " + "12:00 PM", "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
 				date1 = date1.AddDays(1);
 				
 				Debug.Log("date1 ="+date1);

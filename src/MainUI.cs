@@ -77,10 +77,13 @@ public class MainUI : MonoBehaviour {
 			break;
 		case "fastForword":
 			Debug.Log("fastForwordBtn");
-			StartCoroutine(startFastForwordTimer());
+			// One countdown at a time: a second click starts it again from 10.
+			StopCoroutine("startFastForwordTimer");
+			StartCoroutine("startFastForwordTimer");
 			break;
 		case "fastForword2":
-			StartCoroutine(startFastForwordTimer());
+			StopCoroutine("startFastForwordTimer");
+			StartCoroutine("startFastForwordTimer");
 			break;
 		}
 	}
@@ -339,8 +342,9 @@ public class MainUI : MonoBehaviour {
 			List<char> daysObj = new List<char>(dtScheduleInfo.ScheduleName.Split('*')[2].ToCharArray());
 			int matchMonth = -1;
 			int matchDate = -1;
-			//Checking for year and month compatibility if passed then next step
-			if((int.Parse(dtScheduleInfo.startDate.Split('-')[2]))<=syst.Year && int.Parse(dtScheduleInfo.startDate.Split('-')[1])<=syst.Month)
+			//Checking that today lies between the start and end dates, both included, if passed then next step
+			System.Globalization.CultureInfo dateFormat = System.Globalization.CultureInfo.InvariantCulture;
+			if(System.DateTime.ParseExact(dtScheduleInfo.startDate, "dd-MM-yyyy", dateFormat)<=syst.Date && syst.Date<=System.DateTime.ParseExact(dtScheduleInfo.EndDate, "dd-MM-yyyy", dateFormat))
 			{
 				for(int i = 0; i < daysObj.Count ; i++){
 					if(daysObj[i]=='1')

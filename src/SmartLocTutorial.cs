@@ -34,7 +34,7 @@ public class SmartLocTutorial : MonoBehaviour
        
     }
 
-    void onDestroy()
+    void OnDestroy()
     {
         // Unsubscribing to the OnChangeLanguage event
         if (SmartLocalization.LanguageManager.HasInstance)

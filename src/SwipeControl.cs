@@ -205,7 +205,7 @@ public class SwipeControl : MonoBehaviour
 						smoothValue = smoothStartPos - tPos.x*partFactor;
 						
 						// Allows a 0.12-item overscroll past either end; the document/video branch
-						// below uses exactly ±0.12 to mean a swipe past the edge.
+						// below uses exactly these two values to mean a swipe past the edge.
 						if( smoothValue < 0.0f-0.12f )
 						{
 							smoothValue = 0.0f-0.12f;
@@ -254,10 +254,9 @@ public class SwipeControl : MonoBehaviour
 							
 							mouseStartArea = 0;
 						}
-						// Each slot takes its predecessor's value in ascending order, so every
-						// slot ends up equal to slot 0's old value, and the history is not a true
-						// rolling window.
-						for (int i=1; i< prevSmoothValue.Length; i++) {
+						// Each slot takes its predecessor's value, from the last slot down, so the
+						// history is a rolling window of the latest values.
+						for (int i=prevSmoothValue.Length-1; i>0; i--) {
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						}
 						prevSmoothValue[0] = smoothValue;
@@ -299,16 +298,16 @@ public class SwipeControl : MonoBehaviour
 				
 			} else {
                 
-				// Exact equality works only because the clamp above assigns exactly ±0.12; an
-				// overscroll left moves to the next item (+1), and one to the right moves to the
-				// previous item (-1).
+				// Exact equality works only because the clamp above assigns exactly -0.12 or
+				// maxValue + 0.12; an overscroll left moves to the next item (+1), and one to the
+				// right moves to the previous item (-1).
 				if (smoothValue == -0.12f) {
 					pdfContainer = false;
 					smoothValue = 0.0f;
 					mouseStartArea = 0;
 					carouselObj.changePdfVideo (1);
 				}
-				if (smoothValue == 0.12f) {
+				if (smoothValue == maxValue + 0.12f) {
 					smoothValue = 0.0f;
 					mouseStartArea = 0;
 					pdfContainer = false;

@@ -408,9 +408,8 @@ public class VideoPlayer : MonoBehaviour
 			}
 
 
-			// The parent's children must be in the same order as the icons. The glow is placed on
-			// index videoIndex + 1, not on videoIndex.
-			if(i != videoIndex +1)
+			// The parent's children must be in the same order as the icons; the selected one glows.
+			if(i != videoIndex)
 			{
 				parent.transform.GetChild(i).gameObject.GetComponent<UISprite>().spriteName = "Mov_Button_WithoutGlow";
 			}

@@ -98,7 +98,7 @@ public class add_new_preset : MonoBehaviour
         }
 
         //accomendate & display save btn based on added obj
-        if (length > 0)
+        if (tmpCntr > 0)
         {
             btns[2].transform.localPosition = new Vector3(-570, btnPoss.y - 90, 0);
         }
@@ -108,9 +108,13 @@ public class add_new_preset : MonoBehaviour
         }
 
         //show btn down on 4 obj added
-        if (length > 3)
+        if (tmpCntr > 3)
         {
             btns[4].SetActive(true);
+        }
+        else
+        {
+            btns[4].SetActive(false);
         }
     }
 

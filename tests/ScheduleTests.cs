@@ -179,11 +179,18 @@ public class ScheduleTests : SceneTest
 
 		Do("click Btn_Start_Date");
 		Assert.Equal("2014", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
+		// Back to the year goes on from the year chosen.
+		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Up");
+		Assert.Equal("2017", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("2016", Text("Edit_Day_Date_Screen/date_year"));
 		Assert.Equal("December", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
 		Do(Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("31-12-2016", Text("Btn_Start_Date"));
+		// Day 31 in a 30-day month is shown as its last day.
+		Do("click Btn_Start_Date", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next");
+		Assert.Equal("30", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Back", Ed + "Btn_Back", Ed + "Btn_Back");
 
 		// The end date starts the day after the start date.
 		Do("click Btn_End_Date");
@@ -197,20 +204,32 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("31-12-2016#01-01-2017#0#0|", P("Profile_Screen"));
 	}
 
-	/// <summary>The month is saved as shown in any language; the end date's Down stops at its base at every step.</summary>
+	/// <summary>
+	/// The month is saved as shown in any language and device culture; days stop at the month's last
+	/// day; the end date's Down stops at the day after the start date, and a later year frees it.
+	/// </summary>
 	[Fact]
 	public void ProfileDates_MonthInAnyLanguageAndEndDateFloor()
 	{
 		PlayerPrefs.SetInt("Flag_Screen", 2);
+		CultureInfo.CurrentCulture = new CultureInfo("ja-JP");
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next",
 			"click Btn_Start_Date", Ed + "Btn_Next", Ed + "Btn_Up");
 		Assert.Equal("Februar", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Next", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Down");
+		Assert.Equal("28", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Up");
+		Assert.Equal("03", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Down", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("01-02-2014#01-01-2015#0#0|", P("Profile_Screen"));
 
 		Do("click Btn_End_Date", Ed + "Btn_Up", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("01-02-2014#02-02-2014#0#0|", P("Profile_Screen"));
+		Do("click Btn_End_Date", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
+		Assert.Equal("Januar", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Assert.Equal("01-02-2014#01-01-2015#0#0|", P("Profile_Screen"));
 	}
 
 	[Fact]
@@ -229,9 +248,14 @@ public class ScheduleTests : SceneTest
 
 		Do("click " + Presets + "1/Btn_Edit", Ed + "Btn_Down");
 		Assert.Equal("23", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Next", Ed + "Btn_Down");
+		// Back to the hours or the minutes goes on from the value chosen.
+		Do(Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Down");
+		Assert.Equal("22", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
+		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("59", Text("Edit_Day_Date_Screen/lbl_min"));
-		Do(Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Down");
+		Assert.Equal("58", Text("Edit_Day_Date_Screen/lbl_min"));
+		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("23:59", Text(Presets + "1/Preset_Time"));
 		Assert.Equal("Trading*00:00*0*3|Closed*23:59*0*1|", P("Add_New_Preset_Screen"));
 
@@ -259,7 +283,9 @@ public class ScheduleTests : SceneTest
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next",
 			"click Weekly_Recurrence_Screen/Checkbox_Monday", "click Weekly_Recurrence_Screen/Checkbox_" + now.DayOfWeek,
-			"click Weekly_Recurrence_Screen/Btn_Next", "click Profile_Screen/Btn_Next",
+			"click Weekly_Recurrence_Screen/Btn_Next", "click Btn_End_Date");
+		Do(Times(now.Year + 1 - 2014, Ed + "Btn_Up"));
+		Do(Ed + "Btn_Next", Ed + "Btn_Next", Ed + "Btn_Next", Ed + "Btn_Save", "click Profile_Screen/Btn_Next",
 			"click Btn_Add_New_Preset", "click btn_stocking", "click " + Presets + "0/Btn_Edit");
 		Do(Step(at.Hour, 24));
 		Do(Ed + "Btn_Next");
@@ -275,7 +301,7 @@ public class ScheduleTests : SceneTest
 		Assert.All(Find("LightGroup9").GetComponentsInChildren<Light>(), l => Assert.Equal(1f, l.intensity));
 		Do("click scheduleBtn");
 		Assert.Equal("01-01-2014", Text("startTimeTxt"));
-		Assert.Equal("01-01-2015", Text("endTimeTxt"));
+		Assert.Equal("02-01-" + (now.Year + 1), Text("endTimeTxt"));
 
 		Do("click fastForword");
 		Assert.Equal("10", Text("timerTxt"));
@@ -377,7 +403,7 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("New Profile 0*1*1000000*1#31#2*0#1#2|", P("Define_Schedule_Screen"));
 	}
 
-	/// <summary>Restarts the app with these profiles ({rule, start date, preset time}) and tells whether a preset fired.</summary>
+	/// <summary>Restarts the app with these profiles ({rule, start#end dates, preset time}) and tells whether a preset fired.</summary>
 	bool Fires(params string[][] profiles)
 	{
 		Engine.Reset();
@@ -386,7 +412,7 @@ public class ScheduleTests : SceneTest
 		for (int i = 0; i < profiles.Length; i++)
 		{
 			s += "P" + i + "*" + profiles[i][0] + "|";
-			d += profiles[i][1] + "#01-01-2099#0#" + i + "|";
+			d += profiles[i][1] + "#0#" + i + "|";
 			p += "Stocking*" + profiles[i][2] + "*" + i + "*2|";
 		}
 		PlayerPrefs.SetString("Define_Schedule_Screen", s);
@@ -399,7 +425,7 @@ public class ScheduleTests : SceneTest
 
 	/// <summary>
 	/// Weekday flags are Monday first; monthly matches the day or the week ordinal, yearly also the
-	/// month of that option; start dates ahead and times already past are skipped.
+	/// month of that option; dates before the start or after the end and times already past are skipped.
 	/// </summary>
 	[Fact]
 	public void ScheduleMatching()
@@ -408,9 +434,9 @@ public class ScheduleTests : SceneTest
 		string soon = at.Date != now.Date ? "00:00" : at.ToString("HH:mm");
 		int today = ((int)now.DayOfWeek + 6) % 7, w = (now.Day - 1) / 7 + 1, m = now.Month, nm = m % 12 + 1;
 		string day = new string('0', today) + "1" + new string('0', 6 - today), others = new string(day.Select(c => c == '1' ? '0' : '1').ToArray());
-		Func<string, string, string, string[]> r = (rule, start, time) => new[] { rule, start ?? "01-01-2014", time ?? soon };
+		Func<string, string, string, string[]> r = (rule, dates, time) => new[] { rule, dates ?? "01-01-2014#01-01-2099", time ?? soon };
 
-		Assert.True(Fires(r("0*" + day + "*1#1#2*0#1#2", null, null)));
+		Assert.True(Fires(r("0*" + day + "*1#1#2*0#1#2", "01-12-" + (now.Year - 1) + "#01-01-2099", null)));
 		Assert.True(Fires(r("1*" + day + "*1#" + now.Day + "#" + nm + "*0#1#2", null, null)));
 		Assert.True(Fires(r("1*" + day + "*0#1#2*1#" + w + "#" + nm, null, null)));
 		Assert.True(Fires(r("2*" + day + "*1#" + now.Day + "#" + m + "*0#1#" + nm, null, null)));
@@ -421,7 +447,8 @@ public class ScheduleTests : SceneTest
 			r("1*" + day + "*0#1#2*1#" + (w % 5 + 1) + "#" + m, null, null),
 			r("2*" + day + "*1#" + now.Day + "#" + nm + "*0#1#" + m, null, null),
 			r("2*" + day + "*0#1#" + m + "*1#" + w + "#" + nm, null, null),
-			r("0*" + day + "*1#1#2*0#1#2", "01-01-" + (now.Year + 1), null),
+			r("0*" + day + "*1#1#2*0#1#2", "01-01-" + (now.Year + 1) + "#01-01-2099", null),
+			r("0*" + day + "*1#1#2*0#1#2", "01-01-2014#" + now.AddDays(-1).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), null),
 			r("0*" + day + "*1#1#2*0#1#2", null, now.AddMinutes(-2).ToString("HH:mm"))));
 	}
 }
