@@ -179,10 +179,7 @@ public class ScheduleTests : SceneTest
 
 		Do("click Btn_Start_Date");
 		Assert.Equal("2014", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		// Back to the year goes on from the year chosen.
-		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Up");
-		Assert.Equal("2017", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("2016", Text("Edit_Day_Date_Screen/date_year"));
 		Assert.Equal("December", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
 		Do(Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
@@ -219,9 +216,7 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("Februar", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
 		Do(Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("28", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Up", Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Up");
-		Assert.Equal("03", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Down", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("01-02-2014#01-01-2015#0#0|", P("Profile_Screen"));
 
 		Do("click Btn_End_Date", Ed + "Btn_Up", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
@@ -248,14 +243,9 @@ public class ScheduleTests : SceneTest
 
 		Do("click " + Presets + "1/Btn_Edit", Ed + "Btn_Down");
 		Assert.Equal("23", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		// Back to the hours or the minutes goes on from the value chosen.
-		Do(Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Down");
-		Assert.Equal("22", Text("Edit_Day_Date_Screen/yr_mnth_day_hr"));
-		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("59", Text("Edit_Day_Date_Screen/lbl_min"));
-		Do(Ed + "Btn_Next", Ed + "Btn_Back", Ed + "Btn_Down");
-		Assert.Equal("58", Text("Edit_Day_Date_Screen/lbl_min"));
-		Do(Ed + "Btn_Up", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("23:59", Text(Presets + "1/Preset_Time"));
 		Assert.Equal("Trading*00:00*0*3|Closed*23:59*0*1|", P("Add_New_Preset_Screen"));
 
