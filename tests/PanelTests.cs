@@ -18,7 +18,7 @@ public class PanelTests : SceneTest
 	static float I(int g, int n = 0) { return Shop.lights[g].transform.GetChild(n).GetComponent<Light>().intensity; }
 
 	[Fact]
-	public void Job01_StartUp()
+	public void StartUp()
 	{
 		Assert.Equal(3, PlayerPrefs.GetInt("Flag_Screen"));
 		Assert.Equal("New Preset 1|New Preset 2|New Preset 3", PlayerPrefs.GetString("Define_Preset_Screen_Part2"));
@@ -54,7 +54,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job02_AdminLogIn()
+	public void AdminLogIn()
 	{
 		PlayerPrefs.SetInt("Flag_Screen", 8);
 		Restart();
@@ -91,7 +91,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job03_HomeScreenAndStaffLogIn()
+	public void HomeScreenAndStaffLogIn()
 	{
 		PlayerPrefs.SetInt("Flag_Screen", 2);
 		DateTime before = DateTime.Now;
@@ -121,7 +121,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job04_ManualPresetOverride()
+	public void ManualPresetOverride()
 	{
 		string[] btns = { "btn_closed", "btn_stocking", "btn_trading", "btn_All lights_ON", "btn_New_Preset1", "btn_New_Preset2", "btn_New_Preset3", "btn_All lights_OFF" };
 		string[] names = { "Closed", "Stocking", "Trading", "All lights ON", "New Preset 1", "New Preset 2", "New Preset 3", "All lights OFF" };
@@ -173,7 +173,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job12_LightTests()
+	public void LightTests()
 	{
 		LogIn();
 		Do("click Btn_Test", "click btn_Test_sequence");
@@ -216,7 +216,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job13_RestoreDefaults()
+	public void RestoreDefaults()
 	{
 		LogIn();
 		Do("click Btn_Flag", "click Radio_Deutsch", "click Btn_Save");
@@ -239,7 +239,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job14_TimeZone()
+	public void TimeZone()
 	{
 		LogIn();
 		Do("click Btn_Time_Date");
@@ -274,7 +274,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job17_Language()
+	public void Language()
 	{
 		LogIn();
 		Do("click Btn_Flag");
@@ -317,7 +317,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job18_Help()
+	public void Help()
 	{
 		LogIn();
 		Do("click Btn_Help");
@@ -339,7 +339,7 @@ public class PanelTests : SceneTest
 	}
 
 	[Fact]
-	public void Job19_LogOut()
+	public void LogOut()
 	{
 		LogIn();
 		Do("click Btn_LogOut");

@@ -48,7 +48,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job05_DayProfiles()
+	public void DayProfiles()
 	{
 		Profiles(4);
 		for (int i = 0; i < 4; i++) Assert.Equal("New Profile " + i, Text(Rows + i + "/New_Profile_sprite"));
@@ -88,7 +88,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job06_RecurrenceType()
+	public void RecurrenceType()
 	{
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings");
@@ -113,7 +113,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job07_WeeklyRecurrence()
+	public void WeeklyRecurrence()
 	{
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next");
@@ -131,7 +131,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job08_MonthlyYearlyRecurrence()
+	public void MonthlyYearlyRecurrence()
 	{
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings", "click Radio_Yearly", "click Profile_Setting_Screen/Btn_Next");
@@ -170,7 +170,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job09_ProfileDates()
+	public void ProfileDates()
 	{
 		Profiles(1);
 		Do("click " + Rows + "0/Btn_Profile_Settings", "click Profile_Setting_Screen/Btn_Next", "click Weekly_Recurrence_Screen/Btn_Next");
@@ -228,7 +228,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job10_PresetsOfAProfile()
+	public void PresetsOfAProfile()
 	{
 		Profiles(1);
 		ToPresets(0);
@@ -266,7 +266,7 @@ public class ScheduleTests : SceneTest
 	}
 
 	[Fact]
-	public void Job11_ScheduledPreset()
+	public void ScheduledPreset()
 	{
 		DateTime now = DateTime.Now, at = now.AddMinutes(2);
 		at = at.Date != now.Date ? now.Date.AddDays(1) : at.AddSeconds(-at.Second);

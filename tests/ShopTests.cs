@@ -38,7 +38,7 @@ public class ShopTests : SceneTest
 	static float Cut(string wire) { return Find(wire).GetComponent<Renderer>().material.GetFloat("_Cutoff"); }
 
 	[Fact]
-	public void Job15_PresetListAndCustomNames()
+	public void PresetListAndCustomNames()
 	{
 		LogIn();
 		Do("click Btn_Define_Preset");
@@ -85,7 +85,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job16_EditAPreset()
+	public void EditAPreset()
 	{
 		LogIn();
 		Do("click Btn_Define_Preset", "click btn_Edit2");
@@ -206,7 +206,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job20_Carousel()
+	public void Carousel()
 	{
 		To3DView();
 		Assert.Equal(1f, Alpha("guide"));
@@ -265,7 +265,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job21_CameraSwipe()
+	public void CameraSwipe()
 	{
 		Vector3 start = Cam();
 		// The video panel the app starts on blocks swipes.
@@ -287,7 +287,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job22_DocumentViewer()
+	public void DocumentViewer()
 	{
 		MoviePlayer video0 = Find("video_panel/videoZoomArea/video0").GetComponent<MoviePlayer>();
 		Do("click fullScreenVideo");
@@ -386,7 +386,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job23_WiringWalkthrough()
+	public void WiringWalkthrough()
 	{
 		ToWiring();
 		Assert.Equal(2, Engine.LoadedLevel);
@@ -434,7 +434,7 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void Job24_MovieProgress()
+	public void MovieProgress()
 	{
 		MoviePlayer movie = Find("video_panel/videoZoomArea/video0").GetComponent<MoviePlayer>();
 		UISlider bar = Find("video_panel/videoBaseBar").GetComponent<UISlider>();
