@@ -60,8 +60,8 @@ public class MainUI : MonoBehaviour {
 		get{return storeData;}
 	}
 	bool changeAmbientIntensity;
-	int counterVal;
-	bool isLightsDimUpDown;
+	int testGroup;
+	bool testStopped;
 
 	void Awake(){
 
@@ -325,70 +325,70 @@ public class MainUI : MonoBehaviour {
 			dtScheduleInfo.addPresetList = addPresetTempList;
 			
 			for(int m = 0; m < profileScreen.Length-1; m++){
-				string[] dataPreset = profileScreen[m].Split('#');
-				if(i.ToString()==dataPreset[3]){
-					dtScheduleInfo.startDate = dataPreset[0];
-					dtScheduleInfo.EndDate = dataPreset[1];
+				string[] profileFields = profileScreen[m].Split('#');
+				if(i.ToString()==profileFields[3]){
+					dtScheduleInfo.startDate = profileFields[0];
+					dtScheduleInfo.EndDate = profileFields[1];
 				}
 			}
 			addPresetScheduleData.Add(i,dtScheduleInfo);
 		}
 
-		System.DateTime syst = System.DateTime.Now;
+		System.DateTime now = System.DateTime.Now;
 		foreach(int k in addPresetScheduleData.Keys){
 			DefineScheduleInfo dtScheduleInfo = addPresetScheduleData[k];
 
 			// Field 2 of the schedule string is a string of flags, one per weekday.
-			List<char> daysObj = new List<char>(dtScheduleInfo.ScheduleName.Split('*')[2].ToCharArray());
+			List<char> weekdayFlags = new List<char>(dtScheduleInfo.ScheduleName.Split('*')[2].ToCharArray());
 			int matchMonth = -1;
 			int matchDate = -1;
 			//Checking that today lies between the start and end dates, both included, if passed then next step
-			System.Globalization.CultureInfo dateFormat = System.Globalization.CultureInfo.InvariantCulture;
-			if(System.DateTime.ParseExact(dtScheduleInfo.startDate, "dd-MM-yyyy", dateFormat)<=syst.Date && syst.Date<=System.DateTime.ParseExact(dtScheduleInfo.EndDate, "dd-MM-yyyy", dateFormat))
+			System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+			if(System.DateTime.ParseExact(dtScheduleInfo.startDate, "dd-MM-yyyy", invariant)<=now.Date && now.Date<=System.DateTime.ParseExact(dtScheduleInfo.EndDate, "dd-MM-yyyy", invariant))
 			{
-				for(int i = 0; i < daysObj.Count ; i++){
-					if(daysObj[i]=='1')
+				for(int i = 0; i < weekdayFlags.Count ; i++){
+					if(weekdayFlags[i]=='1')
 					{
 						//checking for day compatibility starts
-						if((i+1)==(int)(syst.DayOfWeek)||(i-6)==(int)(syst.DayOfWeek))
+						if((i+1)==(int)(now.DayOfWeek)||(i-6)==(int)(now.DayOfWeek))
 						{
-							string[] oneTimeOnly = dtScheduleInfo.ScheduleName.Split('*')[3].Split('#');
+							string[] dayOfMonthRule = dtScheduleInfo.ScheduleName.Split('*')[3].Split('#');
 							string[] monthlyCheck = dtScheduleInfo.ScheduleName.Split('*')[4].Split('#');
 							
 							// Field 1 picks the recurrence: 1 checks a day of the month or week of
 							// the month, 2 also requires the month, anything else matches every
 							// flagged weekday.
 							if(dtScheduleInfo.ScheduleName.Split('*')[1]=="1"){
-								if(oneTimeOnly[0]=="1"&&(int.Parse(oneTimeOnly[1]))==syst.Day){
-									matchMonth=syst.Month;
-									matchDate = int.Parse(oneTimeOnly[1]);
+								if(dayOfMonthRule[0]=="1"&&(int.Parse(dayOfMonthRule[1]))==now.Day){
+									matchMonth=now.Month;
+									matchDate = int.Parse(dayOfMonthRule[1]);
 									Debug.Log(matchDate);
 								}
 								if(monthlyCheck[0]=="1"){
-									matchMonth = syst.Month;
+									matchMonth = now.Month;
 									// Week of the month from the day: day 1 to 7 is 1, day 15 is
 									// (14/7)+1 = 3.
-									if(((syst.Day - 1) / 7 + 1) ==  int.Parse(monthlyCheck[1]))
+									if(((now.Day - 1) / 7 + 1) ==  int.Parse(monthlyCheck[1]))
 									{
-										matchDate = syst.Day;
+										matchDate = now.Day;
 									}
 								}
 							}else if(dtScheduleInfo.ScheduleName.Split('*')[1]=="2"){
-								if(oneTimeOnly[0]=="1"&&(syst.Month)==int.Parse(oneTimeOnly[2])&&(int.Parse(oneTimeOnly[1]))==syst.Day){
-									matchMonth=syst.Month;
-									matchDate = int.Parse(oneTimeOnly[1]);
+								if(dayOfMonthRule[0]=="1"&&(now.Month)==int.Parse(dayOfMonthRule[2])&&(int.Parse(dayOfMonthRule[1]))==now.Day){
+									matchMonth=now.Month;
+									matchDate = int.Parse(dayOfMonthRule[1]);
 								}
-								if(monthlyCheck[0]=="1"&&(syst.Month)==int.Parse(monthlyCheck[2])){
-									matchMonth = syst.Month;
-									if(((syst.Day - 1) / 7 + 1) ==  int.Parse(monthlyCheck[1]))
+								if(monthlyCheck[0]=="1"&&(now.Month)==int.Parse(monthlyCheck[2])){
+									matchMonth = now.Month;
+									if(((now.Day - 1) / 7 + 1) ==  int.Parse(monthlyCheck[1]))
 									{
-										matchDate = syst.Day;
+										matchDate = now.Day;
 									}
 								}
 							}else
 							{
-								matchMonth =  syst.Month;
-								matchDate = syst.Day;
+								matchMonth =  now.Month;
+								matchDate = now.Day;
 							}
 						}
 						//checking for day compatibility ends
@@ -400,21 +400,21 @@ public class MainUI : MonoBehaviour {
 			if(matchMonth!=-1&&matchDate!=-1){
 				List<string> dataPreset = dtScheduleInfo.addPresetList;
 				for(int jj = 0; jj < dataPreset.Count; jj++){
-					string[] dataPresetTemp = dataPreset[jj].Split('*');
-					string[] time = dataPresetTemp[1].Split(':');
+					string[] presetFields = dataPreset[jj].Split('*');
+					string[] time = presetFields[1].Split(':');
 
 					// Preset time "HH:MM" as minutes since midnight, so "07:30" gives 450;
 					// midnight counts as 1440, the end of today.
-					int newTime = (int.Parse(time[0])*60)+int.Parse(time[1]);
-					if(newTime==0){newTime = 1440;}
-					double min = (newTime - syst.TimeOfDay.TotalMinutes);
+					int presetMinutes = (int.Parse(time[0])*60)+int.Parse(time[1]);
+					if(presetMinutes==0){presetMinutes = 1440;}
+					double minutesLeft = (presetMinutes - now.TimeOfDay.TotalMinutes);
 					// Times already past today are skipped, not rolled to tomorrow.
-					if(min>0)
+					if(minutesLeft>0)
 					{
 
-						StartCoroutine(startPreset(min,int.Parse(dataPresetTemp[3]),addPresetScheduleData[k]));
-						Debug.Log(System.Math.Abs(min));
-						Debug.Log(dataPresetTemp[0]);
+						StartCoroutine(startPreset(minutesLeft,int.Parse(presetFields[3]),addPresetScheduleData[k]));
+						Debug.Log(System.Math.Abs(minutesLeft));
+						Debug.Log(presetFields[0]);
 					}
 					
 				 
@@ -660,7 +660,6 @@ public class MainUI : MonoBehaviour {
 	}
 
 	public void allLightOn(){
-		int index = 0;
 		foreach(string key in lightGrpData.Keys){
 			List<LightValue> lightGroupObj = lightGrpData[key];
 			
@@ -669,12 +668,10 @@ public class MainUI : MonoBehaviour {
 			}
 			
 			lightGroupObj[0].light.gameObject.transform.parent.gameObject.SetActive(true);
-			index++;
 		}
 	}
 	
 	public void allLightOff(){
-		int index = 0;
 		foreach(string key in lightGrpData.Keys){
 			List<LightValue> lightGroupObj = lightGrpData[key];
 			
@@ -683,7 +680,6 @@ public class MainUI : MonoBehaviour {
 			}
 			
 			lightGroupObj[0].light.gameObject.transform.parent.gameObject.SetActive(true);
-			index++;
 		}
 	}
 	
@@ -737,23 +733,23 @@ public class MainUI : MonoBehaviour {
 	/// </summary>
 	public void OnLightsAreaWise()
 	{
-		isLightsDimUpDown = false;
-		StartCoroutine(lightAnim(counterVal));
+		testStopped = false;
+		StartCoroutine(lightAnim(testGroup));
 	}
 	/// <summary>
 	/// Sets the stop flag, which makes the running animation break and switch all lights off, and
 	/// restarts the sequence at the first group.
 	/// </summary>
 	public void offLightsAreaWse(){
-		isLightsDimUpDown = true;
-		counterVal = 0;
+		testStopped = true;
+		testGroup = 0;
 	}
 	IEnumerator lightAnim(int grpNo){
 		Debug.Log("Calls test seq. coroutine..");
 		float percentage = 0;
 		while(percentage < 100.0f)
 		{
-			if(isLightsDimUpDown){
+			if(testStopped){
 				break;
 			}
 			// Fades at 20 percent per second, so each half of the cycle takes about five seconds.
@@ -764,21 +760,21 @@ public class MainUI : MonoBehaviour {
 		
 		while(percentage > 0.0f)
 		{
-			if(isLightsDimUpDown){
+			if(testStopped){
 				break;
 			}
 			percentage -=(20)*Time.deltaTime;
 			onAreaLight(grpNo,(int)percentage);
 			yield return null;
 		}
-		if(!isLightsDimUpDown) counterVal++;
+		if(!testStopped) testGroup++;
 		// Stops before the ungrouped last entry of lights, in step with the grouping in Start.
-		if(counterVal < lights.Length-1 && !isLightsDimUpDown)
+		if(testGroup < lights.Length-1 && !testStopped)
 		{
 			OnLightsAreaWise();
 		}
 		
-		if(isLightsDimUpDown){
+		if(testStopped){
 			allLightOff();
 		}
 	}

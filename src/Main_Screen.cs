@@ -10,7 +10,6 @@ public class Main_Screen : MonoBehaviour
 	public UILabel time_hr, time_min, date_day, date_mnth, date_CurrentDate;
 	public UILabel lbl_currentPreset,lbl_colun;
 	private System.DateTime myTime;
-	private int mnth_value;
 	private MainUI mainCls;
 	public GameObject main;
 	public SmartLocTutorial smartLoc;
@@ -93,8 +92,7 @@ public class Main_Screen : MonoBehaviour
 		date_day.text = "" + dayOfWeek;
 
 
-		mnth_value = myTime.Month;
-		switch (mnth_value)
+		switch (myTime.Month)
 		{
 		case 1:
 			date_mnth.text = smartLoc.languageManager.GetTextValue ("Str.jan");

@@ -78,7 +78,7 @@ public class loading : MonoBehaviour
 
 
 	bool isIpContrWireAnim;
-	float percentage = 2.3f;
+	float blinkIntensity = 2.3f;
 	bool isSensorBlnk ;
 	bool islightBlink;
 
@@ -147,21 +147,21 @@ public class loading : MonoBehaviour
 
 		
 		// The area lights ping-pong between 2.3 and 0 at 1/1.5 per second, which is 3.45 s each
-		// way. The flag stops the blink, but percentage keeps its last value until the coroutine
+		// way. The flag stops the blink, but blinkIntensity keeps its last value until the coroutine
 		// resets it.
-		if(percentage>=0 && islightBlink) 
+		if(blinkIntensity>=0 && islightBlink) 
 		{
 			if(!lightDim)
-				percentage = Mathf.MoveTowards(percentage,0.0f,Time.deltaTime/1.5f);
+				blinkIntensity = Mathf.MoveTowards(blinkIntensity,0.0f,Time.deltaTime/1.5f);
 			
 			else
-				percentage = Mathf.MoveTowards(percentage,2.3f,Time.deltaTime/1.5f);
+				blinkIntensity = Mathf.MoveTowards(blinkIntensity,2.3f,Time.deltaTime/1.5f);
 			
 			
-			if(percentage==0.0f)
+			if(blinkIntensity==0.0f)
 				lightDim = true;
 			
-			if(percentage==2.3f)
+			if(blinkIntensity==2.3f)
 				lightDim = false;
 			
 
@@ -169,7 +169,7 @@ public class loading : MonoBehaviour
 			// lights once areas[counter] has been set active.
 			for(int  a=0 ; a<areas[counter].GetComponentsInChildren<Light>().Length ; a++)
 			{
-				areas[counter].GetComponentsInChildren<Light>()[a].intensity = percentage;
+				areas[counter].GetComponentsInChildren<Light>()[a].intensity = blinkIntensity;
 			}
 
 		}
@@ -498,7 +498,7 @@ public class loading : MonoBehaviour
 		islightBlink = false;
 		areas[counter].SetActive(false);
 
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		
 		isWire2_1stHalfAnim = true;
 		
@@ -510,7 +510,7 @@ public class loading : MonoBehaviour
 
 		islightBlink = false;
 		areas[counter].SetActive(false);
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		
 		isWire3_1stHalfAnim = true;
 		
@@ -522,7 +522,7 @@ public class loading : MonoBehaviour
 
 		islightBlink = false;
 		areas[counter].SetActive(false);
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		
 		isWire4_1stHalfAnim = true;
 		
@@ -534,7 +534,7 @@ public class loading : MonoBehaviour
 
 		islightBlink = false;
 		areas[counter].SetActive(false);
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		
 		isWire5_1stHalfAnim = true;
 		
@@ -546,7 +546,7 @@ public class loading : MonoBehaviour
 
 		islightBlink = false;
 		areas[counter].SetActive(false);
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		isWire6_1stHalfAnim = true;
 		
 		yield return new WaitForSeconds (5.5f);
@@ -556,7 +556,7 @@ public class loading : MonoBehaviour
 		yield return new WaitForSeconds (12.0f);
 		islightBlink = false;
 		areas[counter].SetActive(false);
-		percentage = 2.3f;
+		blinkIntensity = 2.3f;
 		// Both cameras start a 5 s fade to black, but the views are switched after 1.2 s while
 		// they are still partly dark. The new camera then fades back in.
 		Cam.gameObject.GetComponent<CameraFade>().StartFade(new Color(0.0f,0.0f,0.0f,1.0f),5.0f);
@@ -566,7 +566,7 @@ public class loading : MonoBehaviour
 		Cam3.gameObject.SetActive(false);
 		cam3_bgTexture.SetActive(false);
 		
-		Cam2.gameObject.GetComponent<CameraFade>().StartFade(new Color(0.0f,0.0f,0.0f,0.0f),3.0f);
+		Cam2.gameObject.GetComponent<CameraFade>().StartFade(Color.clear,3.0f);
 		blueWireBlink.SetActive(true);
 		
 		yield return new WaitForSeconds(2.0f);
@@ -615,7 +615,7 @@ public class loading : MonoBehaviour
 
 
 
-		Cam.gameObject.GetComponent<CameraFade>().StartFade(new Color(0.0f,0.0f,0.0f,0.0f),3.0f);
+		Cam.gameObject.GetComponent<CameraFade>().StartFade(Color.clear,3.0f);
 		yield return new WaitForSeconds(2.0f);
 		
 		isIpContrWireAnim = true;
