@@ -11,7 +11,7 @@ public class Preset_man_override : MonoBehaviour {
     private string btnClickedName;
     private string lastScreen = string.Empty;
     public string preset_name = string.Empty;
-    private string btnIndex = string.Empty;
+    private string profileKey = string.Empty;
 
     public UILabel lbl_presetManual;
     public UILabel lbl_selectPreset;
@@ -58,8 +58,8 @@ public class Preset_man_override : MonoBehaviour {
 
                     // Name and index are passed before intializePresetGrp so the opened panel
                     // already shows the chosen preset when its group is built.
-                    mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 1);
-                    mainCls.intializePresetGrp (1);
+                    mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                    mainCls.intializePresetGrp(preset_cliick_index);
                 }
                 else if (lastScreen=="Add_New_Preset_Screen")
                 {
@@ -85,8 +85,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
                         
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 2);
-                        mainCls.intializePresetGrp(2);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -111,8 +111,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
                       
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 3);
-                        mainCls.intializePresetGrp(3);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -133,8 +133,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
                       
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 4);
-                        mainCls.intializePresetGrp(4);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -159,8 +159,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_man_override_Screen"].activeObj.SetActive(false);
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 5);
-                        mainCls.intializePresetGrp(5);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -180,8 +180,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_man_override_Screen"].activeObj.SetActive(false);
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 6);
-                        mainCls.intializePresetGrp(6);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -203,8 +203,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
 
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 7);
-                        mainCls.intializePresetGrp(7);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                     }
                     else if (lastScreen == "Add_New_Preset_Screen")
                     {
@@ -227,8 +227,8 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Preset_manual_Click_Screen"].activeObj;
 
-                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, 8);
-                        mainCls.intializePresetGrp(8);
+                        mainCls.activePanel.GetComponent<Preset_Manual_Clck>().updatePresetName(preset_name, preset_cliick_index);
+                        mainCls.intializePresetGrp(preset_cliick_index);
                 }
                 else if (lastScreen == "Add_New_Preset_Screen")
                 {
@@ -255,13 +255,13 @@ public class Preset_man_override : MonoBehaviour {
         translateLabels();
     }
     /// <summary>
-    /// Appends one record "name*00:00*btnIndex*presetIndex|" to the stored list, e.g.
+    /// Appends one record "name*00:00*profileKey*presetIndex|" to the stored list, e.g.
     /// "Trading*00:00*2*3|". Nothing is deduplicated, so clicking twice adds two records.
     /// </summary>
     private void updateAddNewPresetPayerpref(string preset_name)
     {
-        // btnIndex is empty unless getBtnName ran first, giving e.g. "Closed*00:00**1|".
-        PlayerPrefs.SetString("Add_New_Preset_Screen", PlayerPrefs.GetString("Add_New_Preset_Screen") + preset_name + "*00:00*" + btnIndex + "*" + preset_cliick_index + "|");
+        // profileKey is empty unless getBtnName ran first, giving e.g. "Closed*00:00**1|".
+        PlayerPrefs.SetString("Add_New_Preset_Screen", PlayerPrefs.GetString("Add_New_Preset_Screen") + preset_name + "*00:00*" + profileKey + "*" + preset_cliick_index + "|");
     }
     /// <summary>
     /// Returns to the screen recorded by updateBackScreen; any other value leaves this screen
@@ -298,7 +298,7 @@ public class Preset_man_override : MonoBehaviour {
     public void getBtnName(string profileBtnName)
     {
         btnClickedName = profileBtnName;
-        btnIndex = profileBtnName.Split('_')[3];
+        profileKey = profileBtnName.Split('_')[3];
         Debug.Log(string.Empty + profileBtnName);
     }
     /// <summary>

@@ -35,8 +35,7 @@ public class add_new_preset : MonoBehaviour
 
         // The clicked button name must have at least four "_" parts, because part 3 is the profile
         // key that selects records.
-        string[] smallBtnLbl = btnClickedName.Split('_'); //btn_days_1_from
-        string tmpProfileVal = smallBtnLbl[3]; //btn name key
+        string tmpProfileVal = btnClickedName.Split('_')[3]; //btn name key
 
         strArr = PlayerPrefs.GetString("Add_New_Preset_Screen").Split('|');  //saved var , key from btn name
 
@@ -51,21 +50,21 @@ public class add_new_preset : MonoBehaviour
         for (int k = 0; k < Add_Preset_Objs.Length; k++)
             Destroy(Add_Preset_Objs[k]);
 
-        int tmpCntr = 0;
+        int rowCount = 0;
         for (int i = 0; i < length; i++)
         {
-            string[] keyval = strArr[i].Split('*');   //key*val
+            string[] record = strArr[i].Split('*');   //name*time*profile key*preset
 
             // Each record needs at least three "*" fields, or indexing field 2 throws.
-            if (keyval[2] == tmpProfileVal) //if same profile
+            if (record[2] == tmpProfileVal) //if same profile
             {
                 add_preset_Obj = NGUITools.AddChild(Add_Preset_Prefabs, Resources.Load("add_preset_obj") as GameObject);
                 // Rows stack downward 120 units apart in profile order. The third matching row
                 // sits 240 below this object.
-                add_preset_Obj.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + (-120 * tmpCntr), gameObject.transform.localPosition.z);
+                add_preset_Obj.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + (-120 * rowCount), gameObject.transform.localPosition.z);
                 // The name suffix is the row's index within the profile, and Btn_Edit parses it
                 // back out as the edit index.
-                add_preset_Obj.gameObject.name = "add_preset_obj_" + tmpCntr;
+                add_preset_Obj.gameObject.name = "add_preset_obj_" + rowCount;
 
                 for (int j = 0; j < add_preset_Obj.gameObject.transform.childCount; j++)
                     UIEventListener.Get(add_preset_Obj.gameObject.transform.GetChild(j).gameObject).onClick += this.btnClick;
@@ -73,12 +72,11 @@ public class add_new_preset : MonoBehaviour
                 //Y pos
                 btnPoss = add_preset_Obj.transform.localPosition;
 
-                string[] displyVal = strArr[i].Split('*');
                 if (add_preset_Obj.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>() != null)
                 {
                     add_preset_Obj.gameObject.transform.GetChild(1).gameObject.GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue("Str.edit");    //translate edit btn
-                    add_preset_Obj.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = displyVal[0];
-                    add_preset_Obj.gameObject.transform.GetChild(3).gameObject.GetComponentInChildren<UILabel>().text = displyVal[1];  //text
+                    add_preset_Obj.gameObject.transform.GetChild(2).gameObject.GetComponentInChildren<UILabel>().text = record[0];
+                    add_preset_Obj.gameObject.transform.GetChild(3).gameObject.GetComponentInChildren<UILabel>().text = record[1];  //text
                 }
 
                 // This tests the global record index, not the profile index, so the delete button
@@ -92,13 +90,13 @@ public class add_new_preset : MonoBehaviour
                     add_preset_Obj.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
 
-                btnPoss = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + (-120 * tmpCntr), gameObject.transform.localPosition.z);
-                tmpCntr++;
+                btnPoss = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + (-120 * rowCount), gameObject.transform.localPosition.z);
+                rowCount++;
             }
         }
 
         //accomendate & display save btn based on added obj
-        if (tmpCntr > 0)
+        if (rowCount > 0)
         {
             btns[2].transform.localPosition = new Vector3(-570, btnPoss.y - 90, 0);
         }
@@ -108,7 +106,7 @@ public class add_new_preset : MonoBehaviour
         }
 
         //show btn down on 4 obj added
-        if (tmpCntr > 3)
+        if (rowCount > 3)
         {
             btns[4].SetActive(true);
         }
@@ -124,17 +122,17 @@ public class add_new_preset : MonoBehaviour
         strArr = PlayerPrefs.GetString("Add_New_Preset_Screen").Split('|');
         // Record index n-2 is the last real record, so the row searched for is named by the global
         // index, not by the profile row index.
-        int tmpIndxVal = strArr.Length - 2;
-        GameObject findAdd_Preset_Prefabs = GameObject.Find("Add_New_Preset_Screen/Add_Preset_Objects/Add_Preset_Prefabs/add_preset_obj_" + tmpIndxVal.ToString());
-        NGUITools.Destroy(findAdd_Preset_Prefabs);
+        int lastRecordIndex = strArr.Length - 2;
+        GameObject lastRow = GameObject.Find("Add_New_Preset_Screen/Add_Preset_Objects/Add_Preset_Prefabs/add_preset_obj_" + lastRecordIndex.ToString());
+        NGUITools.Destroy(lastRow);
         removeLastProfileKeyValue();
         update_add_preset_Obj();
 
         btns[2].transform.localPosition = new Vector3(btns[2].transform.localPosition.x, btns[2].transform.localPosition.y, 0);
         // A gap of exactly 330 between the list and the button means the list is scrolled to its
         // end, so the down button is hidden.
-        float tmpx = (Add_Preset_Prefabs.transform.localPosition.y - btns[2].transform.localPosition.y);
-        if (tmpx == 330)
+        float gap = (Add_Preset_Prefabs.transform.localPosition.y - btns[2].transform.localPosition.y);
+        if (gap == 330)
             btns[4].SetActive(false);
     }
 

@@ -98,11 +98,11 @@ public class adv_user_screen : MonoBehaviour
     /// </summary>
     public void changeFlag()
     {
-        int tmpFlagVal=PlayerPrefs.GetInt("Flag_Screen");
+        int languageNumber=PlayerPrefs.GetInt("Flag_Screen");
         // GameObject.Find only sees active objects, so Btn_Flag must be active when this runs, or
         // the sprite assignment throws.
         GameObject Btn_Flag = GameObject.Find("Btn_Flag");
-        switch (tmpFlagVal)
+        switch (languageNumber)
         {
             case 1:
                 Btn_Flag.GetComponent<UISprite>().spriteName = "Language_Select_Flag_01";

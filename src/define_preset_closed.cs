@@ -630,15 +630,12 @@ public class define_preset_closed : MonoBehaviour
             // acted on, so exactly one page is expected to be active. Names and values are re-read
             // from PlayerPrefs on every step.
             case "Btn_Next":
-                // bindex holds the same value as index, because both read Edit_btnIndex from the
-                // same component.
-                int bindex = mainCls.getStoreData["Define_Preset_Screen"].activeObj.GetComponent<define_preset_screen>().Edit_btnIndex;
                 if (part1.activeSelf)
                 {
                     part1.SetActive(false);
                     part2.SetActive(true);
                     ShowPart2_Labels();
-                    ShowPart2_EditBox_Labels(bindex);
+                    ShowPart2_EditBox_Labels(index);
                     // btns[20] stays visible on pages 1-3 and is hidden when page 4 is reached.
                     // Back from page 4 and save show it again.
                     btns[20].SetActive(true);
@@ -650,7 +647,7 @@ public class define_preset_closed : MonoBehaviour
                     part2.SetActive(false);
                     part3.SetActive(true);
                     ShowPart3_Labels();
-                    ShowPart3_EditBox_Labels(bindex);
+                    ShowPart3_EditBox_Labels(index);
                     btns[20].SetActive(true);
                     lbl_output_group.text = "Output group of luminaires - 3/4";
                 }
@@ -931,10 +928,10 @@ public class define_preset_closed : MonoBehaviour
     /// appends '%'. For row 2 that is fields 6, 7 and 8. Values outside 0-5 leave the labels
     /// unchanged. The record must hold 18 fields for row 5 to work.
     /// </summary>
-    public void ShowPart1_EditBox_Labels(int editBox_index_Value)
+    public void ShowPart1_EditBox_Labels(int presetRow)
     {
         string[] EditBoxes = PlayerPrefs.GetString("Define_Preset_Closed_Part1_EditTextBoxes").Split('|');
-        switch (editBox_index_Value)
+        switch (presetRow)
         {
             case 0:
                 btns[3].GetComponentInChildren<UILabel>().text = EditBoxes[0] + "%";
@@ -975,12 +972,12 @@ public class define_preset_closed : MonoBehaviour
     }
 
     //  Show Part2 Edit Boxes
-    private void ShowPart2_EditBox_Labels(int editBox_index_Value)
+    private void ShowPart2_EditBox_Labels(int presetRow)
     {
         // Same layout as page 1, read from Part2_EditTextBoxes and written to btns[9] to btns[11].
         // Row r reads fields 3r to 3r+2.
         string[] EditBoxes = PlayerPrefs.GetString("Define_Preset_Closed_Part2_EditTextBoxes").Split('|');
-        switch (editBox_index_Value)
+        switch (presetRow)
         {
             case 0:
                 btns[9].GetComponentInChildren<UILabel>().text = EditBoxes[0] + "%";
@@ -1021,14 +1018,14 @@ public class define_preset_closed : MonoBehaviour
     }
 
     //  Show Part3 Edit Boxes
-    private void ShowPart3_EditBox_Labels(int editBox_index_Value)
+    private void ShowPart3_EditBox_Labels(int presetRow)
     {
         string[] EditBoxes = PlayerPrefs.GetString("Define_Preset_Closed_Part3_EditTextBoxes").Split('|');
         // The argument is replaced here by Edit_btnIndex, so the row shown always comes from
         // Define_Preset_Screen, whatever the caller passes. Rows use two fields: row r reads 2r
         // and 2r+1, so row 4 reads fields 8 and 9.
-        editBox_index_Value = mainCls.getStoreData["Define_Preset_Screen"].activeObj.GetComponent<define_preset_screen>().Edit_btnIndex;
-        switch (editBox_index_Value)
+        presetRow = mainCls.getStoreData["Define_Preset_Screen"].activeObj.GetComponent<define_preset_screen>().Edit_btnIndex;
+        switch (presetRow)
         {
             case 0:
                 btns[14].GetComponentInChildren<UILabel>().text = EditBoxes[0] + "%";
@@ -1063,12 +1060,12 @@ public class define_preset_closed : MonoBehaviour
     }
 
     //  Show Toggle Buttons | 0= Off, 1 = On
-    private void ShowPart4_ToggleBtns(int editBox_index_Value)
+    private void ShowPart4_ToggleBtns(int presetRow)
     {
         // Row r reads flags 3r to 3r+2 from Part4_ToggleBtns. Each flag becomes a sprite name
         // through showToggleBtns, which also sets the label text and position of that button.
         string[] ToggleBtns = PlayerPrefs.GetString("Define_Preset_Closed_Part4_ToggleBtns").Split('|');
-        switch (editBox_index_Value)
+        switch (presetRow)
         {
             case 0:
                 btns[22].GetComponent<UISprite>().spriteName = showToggleBtns(ToggleBtns[0], btns[22]);
@@ -1135,10 +1132,10 @@ public class define_preset_closed : MonoBehaviour
     /// sprite name is returned for the caller to assign, and the child label's text and x position
     /// are set as a side effect.
     /// </summary>
-    private string showToggleBtns(string btnType, GameObject obj)
+    private string showToggleBtns(string storedFlag, GameObject obj)
     {
         string btnSpriteName = "Off_Button_01";
-        if (btnType == "1")
+        if (storedFlag == "1")
         {
             btnSpriteName = "On_Button_01";
             obj.GetComponentInChildren<UILabel>().text = "On";
