@@ -229,7 +229,6 @@ public class CarouselManager : MonoBehaviour {
 		// The centered icon shifts by one spacing step in the direction of move from where it
 		// stands, is drawn on top at depth 2 and grows from 0.8 to full scale.
 		pdfVideoList[activePdfIcon].GetComponent<UISprite>().alpha = 1;
-		ht = new Hashtable();
 		ht.Add("position",new Vector3(pdfVideoList[activePdfIcon].transform.localPosition.x + (pdfVideoObj.GetComponent<UISprite>().width - 110) * move,0,0));
 		ht.Add("time",0.6f * autoRun);
 		ht.Add("islocal",true);

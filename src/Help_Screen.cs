@@ -19,21 +19,21 @@ public class Help_Screen : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 				mainCls = GameObject.Find ("code").GetComponent<MainUI> ();
-				UIEventListener.Get (lower_arrow.gameObject).onPress += btnClick;
-				UIEventListener.Get (upper_arrow.gameObject).onPress += btnClick;
+				UIEventListener.Get (lower_arrow.gameObject).onPress += arrowPress;
+				UIEventListener.Get (upper_arrow.gameObject).onPress += arrowPress;
 				UIEventListener.Get (btn_back.gameObject).onClick += backClick;
 				scrool_bar = GameObject.Find ("Scroll Bar");
 	}
 	
 	/// <summary>
-	/// Wired to onPress, so value is true on press and false on release; the arrow is fully opaque
+	/// Wired to onPress, so pressed is true on press and false on release; the arrow is fully opaque
 	/// while held and faded to 0.1 after release.
 	/// </summary>
-	private void btnClick(GameObject obj,bool value){
+	private void arrowPress(GameObject obj,bool pressed){
 		switch(obj.name){
 		case "lower_arrow":
-			Debug.Log("value"+value);
-			if(value){
+			Debug.Log("value"+pressed);
+			if(pressed){
 				
 					obj.transform.gameObject.GetComponent<UISprite>().alpha = 1.0f;
 					// Each press moves the bar by a tenth of its 0 to 1 range, so ten presses go
@@ -47,7 +47,7 @@ public class Help_Screen : MonoBehaviour {
 			
 			break;
 		case "upper_arrow":
-			if(value){
+			if(pressed){
 					obj.transform.gameObject.GetComponent<UISprite>().alpha = 1.0f;
 					if(scrool_bar.GetComponent<UIScrollBar>().value>0)
 					{scrool_bar.GetComponent<UIScrollBar>().value -= 0.1f;}

@@ -12,7 +12,7 @@ public class PageData : MonoBehaviour
 	public VideoPlayer videoPlCls;
 	private int innerPageLenght;
 	private int activeDownload;
-	private UITexture[] innerpage;
+	private UITexture[] pageTextures;
 	public Texture2D loading;
 	public GameObject innerPage;
 	private int page_num,currentActivePage=-1;
@@ -21,21 +21,21 @@ public class PageData : MonoBehaviour
 
 	private int scroll_counter = 1;
 	void Awake(){
-		UITexture[] utxtr = gameObject.GetComponentsInChildren<UITexture> ();
-		for(int i=0;i<utxtr.Length;i++){
+		UITexture[] pages = gameObject.GetComponentsInChildren<UITexture> ();
+		for(int i=0;i<pages.Length;i++){
 			// Every page is sized 1242 x 1757 and stacked with a 15 unit gap, so page i sits at y
 			// = -1772 * i.
-			utxtr[i].width=1242;utxtr[i].height=1757;
-			Vector3 position = utxtr[i].gameObject.transform.localPosition;
-			utxtr[i].gameObject.transform.localPosition = new Vector3(position.x,-1*(utxtr[i].height+15)*i,0);
+			pages[i].width=1242;pages[i].height=1757;
+			Vector3 position = pages[i].gameObject.transform.localPosition;
+			pages[i].gameObject.transform.localPosition = new Vector3(position.x,-1*(pages[i].height+15)*i,0);
 		}
 
 	}
 	// Use this for initialization
 	void Start ()
 	{
-		innerpage = gameObject.GetComponentsInChildren<UITexture> ();
-		innerPageLenght = innerpage.Length;
+		pageTextures = gameObject.GetComponentsInChildren<UITexture> ();
+		innerPageLenght = pageTextures.Length;
 		activeDownload = 0;
 	}
 
@@ -53,7 +53,7 @@ public class PageData : MonoBehaviour
 				if (!pageLoadPool.ContainsKey (pageNo)) {
 					PageLoadBuffer pgBufr = new PageLoadBuffer ();
 					pageLoadPool.Add (pageNo, pgBufr);
-					pgBufr.corotine = StartCoroutine (st (pageNo));
+					pgBufr.corotine = StartCoroutine (fetchPage (pageNo));
 				}
 				// Besides the requested page, fetches the pages two ahead and two behind.
 				int nxtPage = pageNo + 2;
@@ -62,12 +62,12 @@ public class PageData : MonoBehaviour
 				if (nxtPage < totalPage && !pageLoadPool.ContainsKey (nxtPage)) {
 					PageLoadBuffer pgBufr = new PageLoadBuffer ();
 					pageLoadPool.Add (nxtPage, pgBufr);
-					pgBufr.corotine = StartCoroutine (st (nxtPage));
+					pgBufr.corotine = StartCoroutine (fetchPage (nxtPage));
 				}
 				if (preePage >= 0 && !pageLoadPool.ContainsKey (preePage)) {
 					PageLoadBuffer pgBufr = new PageLoadBuffer ();
 					pageLoadPool.Add (preePage, pgBufr);
-					pgBufr.corotine = StartCoroutine (st (preePage));
+					pgBufr.corotine = StartCoroutine (fetchPage (preePage));
 				}
 			}
 		}
@@ -77,16 +77,15 @@ public class PageData : MonoBehaviour
 	/// Fetches one page image into its texture slot; on error the slot keeps its old texture. The
 	/// pool entry is removed either way so loadPageTexture can run again.
 	/// </summary>
-	private IEnumerator st(int pageNo)
+	private IEnumerator fetchPage(int pageNo)
 	{
 			PageLoadBuffer pgBuffer = pageLoadPool [pageNo];
 				WWW www = new WWW (url [pageNo]);
 			pgBuffer.loading = www;
 			yield return www;
 			Debug.Log (""+pgBuffer.loading+"***pgBuffer.loading11****");
-			Renderer renderer = GetComponent<Renderer>();
 			if (www.error == null) {
-				innerpage [pageNo].mainTexture = www.texture;
+				pageTextures [pageNo].mainTexture = www.texture;
 			} 
 			if (pageLoadPool.ContainsKey(pageNo)) {
 				pageLoadPool.Remove (pageNo);

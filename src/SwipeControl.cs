@@ -150,9 +150,9 @@ public class SwipeControl : MonoBehaviour
 	public CarouselManager carouselObj;
 	public GameObject pdfHOD, videoHOD;
 	private Vector2 oldPos, newPos;
-	private bool pdfContainer;
+	private bool inPdfVideoRect;
     
-    private float temSmooth;
+    private float lastDampedValue;
 	void Update ()
 	{
 		// Input and damping are paused while either document or video view is open; the carousel
@@ -176,13 +176,13 @@ public class SwipeControl : MonoBehaviour
 						// When a press lands in both rects, the mouseRect check runs last, so it
 						// wins, but only while the camera viewport height is 0.7.
 						if (pdfVideoRect.Contains (tPos)) {
-							pdfContainer = true;
+							inPdfVideoRect = true;
 							mouseStartArea = 1;
 						}
 						if (mouseRect.Contains (tPos)) {
 							if (cam3d.GetComponent<Camera> ().rect.height == 0.7f) {
 								mouseStartArea = 1;
-								pdfContainer = false;
+								inPdfVideoRect = false;
 							}
 						}
 						
@@ -269,14 +269,14 @@ public class SwipeControl : MonoBehaviour
             if (oldPos.x == newPos.x)
             {
                 touched = false;
-                if (temSmooth != 0.0f)
+                if (lastDampedValue != 0.0f)
                 {
-                    smoothValue = temSmooth;
+                    smoothValue = lastDampedValue;
                 }
             }
             else
             {
-                temSmooth = 0.0f;
+                lastDampedValue = 0.0f;
             }
 			
 			if( !touched )
@@ -285,12 +285,12 @@ public class SwipeControl : MonoBehaviour
 				// Uses unscaled real time so the snap speed does not depend on Time.timeScale; the
 				// 0.3 seconds is the smoothing time.
 				smoothValue = Mathf.SmoothDamp( smoothValue, currentValue, ref xVelocity, 0.3f, maxSpeed, Time.realtimeSinceStartup - realtimeStamp);
-                temSmooth = smoothValue;
+                lastDampedValue = smoothValue;
 			} 
 			
 			realtimeStamp = Time.realtimeSinceStartup;
 			
-			if (!pdfContainer) {
+			if (!inPdfVideoRect) {
 				
 				  // Rotation speed follows smoothValue itself, not its change, so the camera keeps
 				  // turning while the value is non-zero.
@@ -302,7 +302,7 @@ public class SwipeControl : MonoBehaviour
 				// maxValue + 0.12; an overscroll left moves to the next item (+1), and one to the
 				// right moves to the previous item (-1).
 				if (smoothValue == -0.12f) {
-					pdfContainer = false;
+					inPdfVideoRect = false;
 					smoothValue = 0.0f;
 					mouseStartArea = 0;
 					carouselObj.changePdfVideo (1);
@@ -310,7 +310,7 @@ public class SwipeControl : MonoBehaviour
 				if (smoothValue == maxValue + 0.12f) {
 					smoothValue = 0.0f;
 					mouseStartArea = 0;
-					pdfContainer = false;
+					inPdfVideoRect = false;
 					carouselObj.changePdfVideo (-1);
 				}
 			}

@@ -21,7 +21,7 @@ public class TestComplete : MonoBehaviour {
 
 		// The float casts avoid integer division, which would give 0 until the last frame; a
 		// frameCount of zero gives NaN or infinity.
-		float perc = ((float)gameObject.GetComponent<MoviePlayer>().videoFrame/(float)gameObject.GetComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount);
+		float perc = ((float)gameObject.GetComponent<MoviePlayer>().videoFrame/gameObject.GetComponent<MoviePlayer>().movie.demux.videoStreamInfo.frameCount);
 		videobar.GetComponent<UISlider>().value = perc;
 	}
     public void seekVideo() {

@@ -272,12 +272,12 @@ public class VideoPlayer : MonoBehaviour
 	}
 	int videoIndex;
     /// <summary>
-    /// fromPdf and _isCombineTrue are ignored here; only the index is kept and passed to LoadAsync.
+    /// fromPdf and _isCombineTrue are ignored here; only the index is kept and passed to openVideoUrl.
     /// </summary>
     public void showVideoPnl(int _videoIndex, bool fromPdf, bool _isCombineTrue)
     {
         videoIndex = _videoIndex;
-        LoadAsync(videoIndex);
+        openVideoUrl(videoIndex);
     }
 
 	public void closeVideoPnl()
@@ -304,7 +304,7 @@ public class VideoPlayer : MonoBehaviour
     /// Each index from 0 to 11 opens an external video page in the browser; any other index does
     /// nothing.
     /// </summary>
-    void LoadAsync(int videoIndex)
+    void openVideoUrl(int videoIndex)
     {
         switch (videoIndex) {
 			case 0:
@@ -367,7 +367,7 @@ public class VideoPlayer : MonoBehaviour
     {
 		// The scene must have this exact hierarchy path, or parent is null.
 		GameObject parent = GameObject.Find ("video_panel/RightSideObj/Right_Scrooll_Obj");
-		int tem = 0;
+		int iconRow = 0;
 		for (int i = 0; i<videos.Length; i++) {
 
 			if (!listGenerate)			
@@ -379,7 +379,7 @@ public class VideoPlayer : MonoBehaviour
 					add_VideoIcons [i] = NGUITools.AddChild (parent, Resources.Load ("videoIconBtn") as GameObject);
 
 					// Icons are stacked downward 385 units apart at a fixed x of 730.
-					add_VideoIcons [i].transform.localPosition = new Vector3 (730, pos_videoicon.y + (-385 * (tem)), pos_videoicon.z);
+					add_VideoIcons [i].transform.localPosition = new Vector3 (730, pos_videoicon.y + (-385 * (iconRow)), pos_videoicon.z);
 					add_VideoIcons [i].GetComponentInChildren<UILabel> ().text = carouselCls.Video_IconTitle [i];
 					add_VideoIcons [i].name = string.Empty + i;
 
@@ -389,13 +389,13 @@ public class VideoPlayer : MonoBehaviour
 					} else {
 						UIEventListener.Get (add_VideoIcons [i].gameObject).onClick += OnWiredBtnClick;
 					}
-					tem++;
+					iconRow++;
 				}
 				
 			}
 
 			//Set Start value
-			float value = (float)videoIndex;
+			float value = videoIndex;
 
 			// Maps the index to the scrollbar: for example, index 4 gives 0.4, and indices of 10
 			// or more go to the end.
