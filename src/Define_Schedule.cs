@@ -5,7 +5,7 @@
  * matching Profile_Screen record, and deleting removes the last profile's records from
  * Profile_Screen and Add_New_Preset_Screen by index. update_add_profile_Obj rebuilds rows and
  * labels from the string after every change. Renaming goes through the password screen: clicking a
- * name remembers the row index in btnParentIndex, and updateTxt later writes the new name back at
+ * name remembers the row index in rowNameParts, and updateTxt later writes the new name back at
  * that index.
  */
 using System;
@@ -33,7 +33,7 @@ public class Define_Schedule : MonoBehaviour {
 	/// Parts of the clicked row's name split on '_'; element 3 is the row index, set by
 	/// New_Profile_sprite and needed by updateTxt.
 	/// </summary>
-	string[] btnParentIndex;
+	string[] rowNameParts;
 	public string pwdScreenInput = string.Empty;
 	
 	void Start () {
@@ -139,15 +139,15 @@ public class Define_Schedule : MonoBehaviour {
                 btnPoss = addBtnObj.transform.localPosition;
             }
 			// Update label //
-			string[] temp = strArr[i].Split('*');			
+			string[] fields = strArr[i].Split('*');			
 			// Child 3 gets the profile name from the first '*' field and child 1 the localized
 			// settings text; both are set only when child 3 has a label.
-			for (int j = 0; j < temp.Length; j++)
+			for (int j = 0; j < fields.Length; j++)
 			{
 				if (addBtnObj.gameObject.transform.GetChild(3).gameObject.GetComponentInChildren<UILabel>() != null)
 				{
 					addBtnObj.gameObject.transform.GetChild(1).gameObject.GetComponentInChildren<UILabel>().text = smartLoc.languageManager.GetTextValue("Str.profile_settings");
-					addBtnObj.gameObject.transform.GetChild(3).gameObject.GetComponentInChildren<UILabel>().text = temp[0];
+					addBtnObj.gameObject.transform.GetChild(3).gameObject.GetComponentInChildren<UILabel>().text = fields[0];
 				}
 			}
 			// Only the last row keeps its first child active, which matches delete_add_profile_obj
@@ -182,8 +182,8 @@ public class Define_Schedule : MonoBehaviour {
 		strArr = PlayerPrefs.GetString("Define_Schedule_Screen").Split('|');		
 		// Index of the last record, one less than the profile count: with records a|b|c| the split
 		// has four parts and row 2 is destroyed.
-		int count = strArr.Length-2;
-		GameObject addBtnObj = GameObject.Find("Define_Schedule_Screen/Add_Profile_Objects/Add_Profile_Prefabs/add_profile_obj_"+count.ToString());
+		int lastIndex = strArr.Length-2;
+		GameObject addBtnObj = GameObject.Find("Define_Schedule_Screen/Add_Profile_Objects/Add_Profile_Prefabs/add_profile_obj_"+lastIndex.ToString());
         NGUITools.Destroy(addBtnObj);
 		// Preferences are trimmed before the rebuild so update_add_profile_Obj sees one fewer
 		// record.
@@ -221,8 +221,8 @@ public class Define_Schedule : MonoBehaviour {
         // at least four fields or the lookup throws.
         for (int i = 0; i < strArr.Length - 1; i++)
         {
-            string[] dt = strArr[i].Split('#');
-            if (key.ToString() != dt[3])
+            string[] fields = strArr[i].Split('#');
+            if (key.ToString() != fields[3])
             {
                 if (i < strArr.Length - 1)
                     str = str + strArr[i] + "|";
@@ -240,8 +240,8 @@ public class Define_Schedule : MonoBehaviour {
 		// Same filter on Add_New_Preset_Screen, where the key is the third '*' field.
 		for(int i=0; i<strArr.Length-1;i++)
 		{
-			string[] dt = strArr[i].Split('*');
-			if(key.ToString() != dt[2])
+			string[] fields = strArr[i].Split('*');
+			if(key.ToString() != fields[2])
 			{
 				if(i<strArr.Length-1)
 					str = str + strArr[i] + "|";
@@ -273,12 +273,12 @@ public class Define_Schedule : MonoBehaviour {
             
 			// Splitting a name such as add_profile_obj_3 on '_' puts the index 3 in element 3; the
 			// index is kept for updateTxt.
-			btnParentIndex = obj.transform.parent.name.Split('_');
+			rowNameParts = obj.transform.parent.name.Split('_');
 			
 			strArr = PlayerPrefs.GetString("Define_Schedule_Screen").Split('|');
 			// The current name is exposed in pwdScreenInput for the password screen, which is then
 			// given this screen's key.
-			pwdScreenInput = strArr[int.Parse(btnParentIndex[3])].Split('*')[0];
+			pwdScreenInput = strArr[int.Parse(rowNameParts[3])].Split('*')[0];
             mainCls.getStoreData["Password_Screen"].activeObj.GetComponent<passwrd_screen>().updateScreenData("Define_Schedule_Screen");
 			Debug.Log(pwdScreenInput);
 			break;
@@ -292,22 +292,21 @@ public class Define_Schedule : MonoBehaviour {
     /// </summary>
     public void updateTxt(string newTxt)
     {
-        // Needs btnParentIndex from an earlier New_Profile_sprite click. Only field 0 is replaced
+        // Needs rowNameParts from an earlier New_Profile_sprite click. Only field 0 is replaced
         // and fields 1 to 4 are copied, so the record must have five '*' fields, and newTxt must
         // not contain '*' or '|' because those separate fields and records.
-        string[] strArr1 = PlayerPrefs.GetString("Define_Schedule_Screen").Split('|');
-        string temp1 = strArr1[int.Parse(btnParentIndex[3])].Split('*')[1];
-        strArr1[int.Parse(btnParentIndex[3])] = newTxt + "*" + temp1 + "*" + strArr1[int.Parse(btnParentIndex[3])].Split('*')[2] + "*" + strArr1[int.Parse(btnParentIndex[3])].Split('*')[3] + "*" + strArr1[int.Parse(btnParentIndex[3])].Split('*')[4];
+        string[] records = PlayerPrefs.GetString("Define_Schedule_Screen").Split('|');
+        records[int.Parse(rowNameParts[3])] = newTxt + "*" + records[int.Parse(rowNameParts[3])].Split('*')[1] + "*" + records[int.Parse(rowNameParts[3])].Split('*')[2] + "*" + records[int.Parse(rowNameParts[3])].Split('*')[3] + "*" + records[int.Parse(rowNameParts[3])].Split('*')[4];
 
         string strR = string.Empty;
         // Rejoins all records with a '|' after each and drops the empty tail element, so the
         // stored form keeps its trailing separator.
-        for (int i = 0; i < strArr1.Length - 1; i++)
+        for (int i = 0; i < records.Length - 1; i++)
         {
-            if (i < strArr1.Length - 1)
-                strR = strR + strArr1[i] + "|";
+            if (i < records.Length - 1)
+                strR = strR + records[i] + "|";
             else
-                strR += strArr1[i];
+                strR += records[i];
         }
         PlayerPrefs.SetString("Define_Schedule_Screen", strR);
         update_add_profile_Obj();

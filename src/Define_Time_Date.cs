@@ -58,8 +58,8 @@ public class Define_Time_Date : MonoBehaviour {
 		// An index never saved reads as 0, the first zone, so picking that zone first counts as
 		// unchanged.
 		case"Btn_Next":
-			int currSelect = PlayerPrefs.GetInt("Define_Time_Date_Screen");
-			if(radio_counter == currSelect){ // if user not change the Define Time Date, It will enter on the panel, otherwise loadlevel (reload) 
+			int savedSelection = PlayerPrefs.GetInt("Define_Time_Date_Screen");
+			if(radio_counter == savedSelection){ // if user not change the Define Time Date, It will enter on the panel, otherwise loadlevel (reload) 
 				mainCls.getStoreData["Define_Time_Date_Screen"].activeObj.SetActive(false);
 				mainCls.getStoreData["Time_Date_Screen2"].activeObj.SetActive(true);
 				mainCls.activePanel = mainCls.getStoreData["Time_Date_Screen2"].activeObj;
@@ -87,9 +87,9 @@ public class Define_Time_Date : MonoBehaviour {
 	{
 		// The saved index picks the button to highlight, so it must be 0 to 2. radio_counter is
 		// synced to it so Next sees no change until another zone is picked.
-		int counter = PlayerPrefs.GetInt("Define_Time_Date_Screen");
+		int savedIndex = PlayerPrefs.GetInt("Define_Time_Date_Screen");
 		resetRadioValues();
-		btns[counter].GetComponentInChildren<UISprite>().spriteName = "Language_Select_Button_Active01";
+		btns[savedIndex].GetComponentInChildren<UISprite>().spriteName = "Language_Select_Button_Active01";
 		setRadioCounterValue();
 		lbl_heading.text = smartLoc.languageManager.GetTextValue("Str.define_time");
 		lbl_selTimeZone.text = smartLoc.languageManager.GetTextValue("Str.selecttimezone");
@@ -108,7 +108,7 @@ public class Define_Time_Date : MonoBehaviour {
 		btns[2].GetComponentInChildren<UISprite>().spriteName = "Language_Select_Button_Deactive01";
 	}
 	/// <summary>
-	/// Sets the radio counter value from PlayerPrefrence.
+	/// Sets the radio counter value from PlayerPrefs.
 	/// </summary>
 	void setRadioCounterValue()
 	{

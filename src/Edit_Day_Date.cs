@@ -80,7 +80,6 @@ public class Edit_Day_Date : MonoBehaviour {
 	/// </summary>
 	void btnClick(GameObject obj)
 	{
-		int int_mnth;
 		string name = obj.name;
 
 		switch(name)
@@ -147,9 +146,7 @@ public class Edit_Day_Date : MonoBehaviour {
 				{
 					// Reverses the zero-padded month text ("01".."12") into mnth and its localized
 					// name; any other text leaves mnth unchanged and the label as it was.
-					string str_mnth = date_mnth.text;
-					
-					switch(str_mnth)
+					switch(date_mnth.text)
 					{
 					case "01":
 						yr_mnth_day_hr.text = smartLoc.languageManager.GetTextValue("Str.jan");
@@ -279,9 +276,7 @@ public class Edit_Day_Date : MonoBehaviour {
 					date_year.text = string.Empty+yr_mnth_day_hr.text;
 					lbl_Lwr_hrs_mins.text = "(month)";
 					
-					int_mnth = mnth;
-					
-					switch(int_mnth)
+					switch(mnth)
 					{
 					case 1:
 						yr_mnth_day_hr.text = smartLoc.languageManager.GetTextValue("Str.jan");
@@ -356,15 +351,15 @@ public class Edit_Day_Date : MonoBehaviour {
 				{
 					// The month number is the month step's base plus its offset, as shown, in every
 					// language.
-					int value2 = mnth + up_down_counter;
+					int chosenMonth = mnth + up_down_counter;
 					// Zero-pads to two digits, e.g. 3 -> "03", 11 -> "11".
-					if(value2 < 10)
+					if(chosenMonth < 10)
 					{	
-						date_mnth.text = "0"+value2;			
+						date_mnth.text = "0"+chosenMonth;			
 					}
 					else
 					{
-						date_mnth.text = string.Empty+value2;
+						date_mnth.text = string.Empty+chosenMonth;
 					}
 					
 					lbl_Lwr_hrs_mins.text = "(day)";
@@ -372,7 +367,7 @@ public class Edit_Day_Date : MonoBehaviour {
 					Debug.Log(string.Empty+date);
 					// Starts the day step from the stored date, not from any earlier up/down
 					// offset, at most the chosen month's last day.
-					date = System.Math.Min(date, System.DateTime.DaysInMonth(int.Parse(date_year.text), value2));
+					date = System.Math.Min(date, System.DateTime.DaysInMonth(int.Parse(date_year.text), chosenMonth));
 					if(date < 10)
 					{
 						yr_mnth_day_hr.text = "0"+date;
@@ -504,9 +499,7 @@ public class Edit_Day_Date : MonoBehaviour {
 						up_down_counter = 0;
 					}
 					
-					int_mnth = value;
-					
-					switch(int_mnth)
+					switch(value)
 					{
 					case 1:
 						yr_mnth_day_hr.text = smartLoc.languageManager.GetTextValue("Str.jan");
@@ -701,9 +694,7 @@ public class Edit_Day_Date : MonoBehaviour {
 					
 					Debug.Log("value" +value);
 					
-					int_mnth = value;
-					
-					switch(int_mnth)
+					switch(value)
 					{
 					case 1:
 						yr_mnth_day_hr.text = smartLoc.languageManager.GetTextValue("Str.jan");
@@ -982,38 +973,38 @@ public class Edit_Day_Date : MonoBehaviour {
 			
 			if(ID == foundSingle[3])
 			{
-				string temp = string.Empty + foundSingle[0];
-				string temp1 = string.Empty + foundSingle[1];
+				string startDateText = string.Empty + foundSingle[0];
+				string endDateText = string.Empty + foundSingle[1];
 				
-				startDate_Year = int.Parse(temp.Split(new char[]{'-'})[2]);
-				startDate_Month = int.Parse(temp.Split(new char[]{'-'})[1]);
-				startDate_Day = int.Parse(temp.Split(new char[]{'-'})[0]);
+				startDate_Year = int.Parse(startDateText.Split(new char[]{'-'})[2]);
+				startDate_Month = int.Parse(startDateText.Split(new char[]{'-'})[1]);
+				startDate_Day = int.Parse(startDateText.Split(new char[]{'-'})[0]);
 				
-				endDate_Year = int.Parse(temp1.Split(new char[]{'-'})[2]);
-				endDate_Month = int.Parse(temp1.Split(new char[]{'-'})[1]);
-				endDate_Day = int.Parse(temp1.Split(new char[]{'-'})[0]);
+				endDate_Year = int.Parse(endDateText.Split(new char[]{'-'})[2]);
+				endDate_Month = int.Parse(endDateText.Split(new char[]{'-'})[1]);
+				endDate_Day = int.Parse(endDateText.Split(new char[]{'-'})[0]);
 				
 				// index selects which date field to edit; 0 = start date, 1 = end date.
-				string temp2 = string.Empty+foundSingle[index];
+				string editedDateText = string.Empty+foundSingle[index];
 				
-				year = int.Parse(temp2.Split(new char[]{'-'})[2]);
-				mnth = int.Parse(temp2.Split(new char[]{'-'})[1]);
-				date = int.Parse(temp2.Split(new char[]{'-'})[0]);
+				year = int.Parse(editedDateText.Split(new char[]{'-'})[2]);
+				mnth = int.Parse(editedDateText.Split(new char[]{'-'})[1]);
+				date = int.Parse(editedDateText.Split(new char[]{'-'})[0]);
 				
 				// Noon is appended only to satisfy the parse format; the time is not used.
-				System.DateTime date1 = System.DateTime.ParseExact(temp+ " " + "12:00 PM", "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
-				date1 = date1.AddDays(1);
+				System.DateTime dayAfterStart = System.DateTime.ParseExact(startDateText+ " " + "12:00 PM", "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+				dayAfterStart = dayAfterStart.AddDays(1);
 				
-				Debug.Log("date1 ="+date1);
+				Debug.Log("date1 ="+dayAfterStart);
 				
 				// When editing the end date, the initial value is the day after the start date;
 				// e.g. start 31-12-2014 gives 01-01-2015, which Down's guard then treats as the
 				// minimum.
 				if(index == 1)
 				{
-					year = date1.Year;
-					mnth = date1.Month;
-					date = date1.Day;
+					year = dayAfterStart.Year;
+					mnth = dayAfterStart.Month;
+					date = dayAfterStart.Day;
 				}
 				
 			}		
@@ -1031,7 +1022,7 @@ public class Edit_Day_Date : MonoBehaviour {
 		
 		int count = tempAll.Length -1;
 		
-		List<string> list1 = new List<string>();
+		List<string> profilePresets = new List<string>();
 		
 		for(int i=0; i < count; i++)
 		{
@@ -1039,14 +1030,14 @@ public class Edit_Day_Date : MonoBehaviour {
 			
 			if(foundOfParticular == ID)
 			{
-				list1.Add(tempAll[i]);
+				profilePresets.Add(tempAll[i]);
 			}
 		}
 		
 		// editClickIndex is the position among the presets with this ID, not among all entries; an
 		// out-of-range index throws.
-		string[] finalString = list1[editClickIndex].Split(new char[]{'*'});
-		string timeString = finalString[1];
+		string[] presetFields = profilePresets[editClickIndex].Split(new char[]{'*'});
+		string timeString = presetFields[1];
 		
 		hours = int.Parse(timeString.Split(new char[]{':'})[0]);
 		minutes = int.Parse(timeString.Split(new char[]{':'})[1]);
@@ -1058,13 +1049,13 @@ public class Edit_Day_Date : MonoBehaviour {
 		// ID to match.
 		int index = int.Parse(btnClickedName.Split(new char[]{'_'})[3]);
 		
-		string[] finalString = PlayerPrefs.GetString("Define_Schedule_Screen").Split(new char[]{'|'});
+		string[] scheduleRecords = PlayerPrefs.GetString("Define_Schedule_Screen").Split(new char[]{'|'});
 		
-		string[] indx = finalString[index].Split(new char[]{'*'});
+		string[] scheduleFields = scheduleRecords[index].Split(new char[]{'*'});
 		
 		// The day of month is the second '#'-separated value in field 3 of that schedule entry.
-		string[] indx2 = indx[3].Split(new char[]{'#'});
+		string[] dayFields = scheduleFields[3].Split(new char[]{'#'});
 		
-		value = date = int.Parse(indx2[1]);	
+		value = date = int.Parse(dayFields[1]);	
 	}
 }

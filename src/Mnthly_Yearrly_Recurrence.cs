@@ -16,10 +16,9 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 	public UILabel lbl_mnth1, lbl_mnth2,lbl_title1st,lbl_title2nd;
 	private int dayValue = 1;
 	private char[] weekDaylist;
-	private string[] indexAllValue;
+	private string[] entryFields;
 	private string btnClickedName;
 	private int btnIndex = -1;
-	private string panelTitle;
 	public UILabel lbl_back, lbl_next, lbl_monday, lbl_tuesday, lbl_wednesday, lbl_thursday, lbl_friday, lbl_saturday, lbl_sunday;
 	public UILabel lbl_day,lbl_every;
 	public SmartLocTutorial smartLoc;
@@ -152,7 +151,7 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 				}
 			}
 
-			for(int i=0;i<indexAllValue.Length;i++)
+			for(int i=0;i<entryFields.Length;i++)
 			{
 				if(i==2)
 				{
@@ -161,7 +160,7 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 				else if(i==3)
 				{
 					// Field 3 becomes dayCheck#dayValue#month_counter1, e.g. "1#15#3".
-					string[] yearlyDataForMothly = indexAllValue[i].Split(new char[]{'#'});
+					string[] yearlyDataForMothly = entryFields[i].Split(new char[]{'#'});
 					yearlyDataForMothly[0] = ""+dayCheck;
 					yearlyDataForMothly[1] = ""+dayValue;
 					yearlyDataForMothly[2] = ""+month_counter1;
@@ -170,14 +169,14 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 				else if(i==4)
 				{
 					// Field 4 becomes everyCheck#num_counter#month_counter2.
-					string[] monthYearData = indexAllValue[i].Split(new char[]{'#'});
+					string[] monthYearData = entryFields[i].Split(new char[]{'#'});
 					monthYearData[0] = ""+everyCheck;
 					monthYearData[1] = ""+num_counter;
 					monthYearData[2] = ""+month_counter2;
 					dayValueString = dayValueString+monthYearData[0]+"#"+monthYearData[1]+"#"+monthYearData[2]+"*";
 				}
 				else{
-					dayValueString = dayValueString+indexAllValue[i]+"*";
+					dayValueString = dayValueString+entryFields[i]+"*";
 				}
 			}
 			
@@ -243,19 +242,18 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 		string[] profileValue = PlayerPrefs.GetString ("Define_Schedule_Screen").Split (new char[]{'|'});
 		// Throws if the name has fewer than four '_' parts or that part is not a number.
 		btnIndex = int.Parse(profileBtnName.Split(new char[]{'_'})[3]);
-		panelTitle = profileValue [btnIndex].Split (new char[]{'*'}) [0];
-		lbl_title2nd.text = string.Empty+panelTitle;
+		lbl_title2nd.text = string.Empty+profileValue [btnIndex].Split (new char[]{'*'}) [0];
 		btnClickedName = profileBtnName;
-		indexAllValue = profileValue [btnIndex].Split (new char[]{'*'});
-		weekDaylist = indexAllValue[2].ToCharArray();
-		string[] yMdata = indexAllValue[3].Split (new char[]{'#'});
-		string[] ymydata = indexAllValue [4].Split (new char[]{ '#' });
+		entryFields = profileValue [btnIndex].Split (new char[]{'*'});
+		weekDaylist = entryFields[2].ToCharArray();
+		string[] dayFields = entryFields[3].Split (new char[]{'#'});
+		string[] everyFields = entryFields [4].Split (new char[]{ '#' });
 		// Fields 3 and 4 must each hold three integers, or int.Parse throws.
-		dayCheck = int.Parse(yMdata[0]);dayValue = int.Parse(yMdata[1]);month_counter1 = int.Parse(yMdata[2]);
-		everyCheck =int.Parse(ymydata[0]);num_counter = int.Parse(ymydata[1]);month_counter2 = int.Parse(ymydata[2]);
+		dayCheck = int.Parse(dayFields[0]);dayValue = int.Parse(dayFields[1]);month_counter1 = int.Parse(dayFields[2]);
+		everyCheck =int.Parse(everyFields[0]);num_counter = int.Parse(everyFields[1]);month_counter2 = int.Parse(everyFields[2]);
 		
 		btns [4].GetComponentInChildren<UILabel>().text = ""+dayValue;
-		if(yMdata[0]=="0"){
+		if(dayFields[0]=="0"){
 			btns [6].GetComponentInChildren<UISprite> ().spriteName = "Language_Select_Button_Deactive01";
 		}
 		else{
@@ -268,7 +266,7 @@ public class Mnthly_Yearrly_Recurrence : MonoBehaviour
 			month1Update (month_counter1);
 		}
 
-		if(ymydata[0]=="0"){
+		if(everyFields[0]=="0"){
 			btns [7].GetComponentInChildren<UISprite> ().spriteName = "Language_Select_Button_Deactive01";
 		}
 		else{

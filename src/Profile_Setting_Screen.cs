@@ -16,7 +16,6 @@ public class Profile_Setting_Screen : MonoBehaviour
     public int next_counter;
     int radioBtnSelection;
     public UILabel lbl_title_profileName;
-    string panelTitle;
     string[] btnParentIndex;
     string[] strArr;
     public UILabel lbl_back;
@@ -49,10 +48,9 @@ public class Profile_Setting_Screen : MonoBehaviour
         int selProfileNo=int.Parse(btnParentName.Split('_')[3]);
 
        radioBtnSelection= int.Parse(settingPerProfile[selProfileNo].Split('*')[1]);
-        panelTitle = settingPerProfile[selProfileNo].Split('*')[0];
         
         
-        lbl_title_profileName.text =string.Empty+ panelTitle;
+        lbl_title_profileName.text =string.Empty+ settingPerProfile[selProfileNo].Split('*')[0];
         next_counter = radioBtnSelection;
         
         // Any value other than 0, 1 or 2 leaves the radio sprites as they were.
