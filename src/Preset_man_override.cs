@@ -70,7 +70,7 @@ public class Preset_man_override : MonoBehaviour {
                     // new name, and the record is appended to PlayerPrefs between them.
                     mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
 
-                    updateAddNewPresetPayerpref(preset_name);
+                    updateAddNewPresetPlayerPrefs(preset_name);
 
                     mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                    
@@ -95,7 +95,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
 
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
 
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                     
@@ -120,7 +120,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                     }
                 break;
@@ -143,7 +143,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
                         
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
 
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                   
@@ -168,7 +168,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                     }
                 break;
@@ -189,7 +189,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
 
                     }
@@ -212,7 +212,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.SetActive(true);
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
                             mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                             
                 }
@@ -237,7 +237,7 @@ public class Preset_man_override : MonoBehaviour {
                         mainCls.activePanel = mainCls.getStoreData["Add_New_Preset_Screen"].activeObj;
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().add_preset_lbl_name = preset_name;
                         
-                        updateAddNewPresetPayerpref(preset_name);
+                        updateAddNewPresetPlayerPrefs(preset_name);
 
                         mainCls.getStoreData["Add_New_Preset_Screen"].activeObj.GetComponent<add_new_preset>().update_add_preset_Obj();
                     }
@@ -258,7 +258,7 @@ public class Preset_man_override : MonoBehaviour {
     /// Appends one record "name*00:00*profileKey*presetIndex|" to the stored list, e.g.
     /// "Trading*00:00*2*3|". Nothing is deduplicated, so clicking twice adds two records.
     /// </summary>
-    private void updateAddNewPresetPayerpref(string preset_name)
+    private void updateAddNewPresetPlayerPrefs(string preset_name)
     {
         // profileKey is empty unless getBtnName ran first, giving e.g. "Closed*00:00**1|".
         PlayerPrefs.SetString("Add_New_Preset_Screen", PlayerPrefs.GetString("Add_New_Preset_Screen") + preset_name + "*00:00*" + profileKey + "*" + preset_cliick_index + "|");
