@@ -687,9 +687,9 @@ public class Edit_Day_Date : MonoBehaviour {
 					// Month wraps 1 -> 12.
 					if(value < 1)
 					{
-						mnth = 0;
+						mnth = 12;
 						value = 12;
-						up_down_counter = 12;
+						up_down_counter = 0;
 					}
 					
 					Debug.Log("value" +value);
@@ -774,9 +774,9 @@ public class Edit_Day_Date : MonoBehaviour {
 				// Day wraps 1 -> the chosen month's last day.
 				if(value < 1)
 				{
-					date = 0;
-					value = System.DateTime.DaysInMonth(int.Parse(date_year.text), int.Parse(date_mnth.text));
-					up_down_counter = value;
+					date = System.DateTime.DaysInMonth(int.Parse(date_year.text), int.Parse(date_mnth.text));
+					value = date;
+					up_down_counter = 0;
 				}
 				
 				if(value > 0 && value < 10)

@@ -348,7 +348,8 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("01-01-2014#01-01-2015#0#0|01-01-2014#01-01-2015#0#1|", P("Profile_Screen"));
 	}
 
-	/// <summary>Year 2080/2013, month 12/1, day 31/1, hours 23/0 and minutes 59/0 wrap both ways.</summary>
+	/// <summary>Year 2080/2013, month 12/1, day 31/1, hours 23/0 and minutes 59/0 wrap both ways; a wrapped
+	/// month or day is shown again after Back and Next.</summary>
 	[Fact]
 	public void SteppersWrap()
 	{
@@ -363,11 +364,15 @@ public class ScheduleTests : SceneTest
 		Assert.Equal("December", Text(shown));
 		Do(Ed + "Btn_Up");
 		Assert.Equal("January", Text(shown));
-		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Down");
+		Do(Ed + "Btn_Down", Ed + "Btn_Back", Ed + "Btn_Next");
+		Assert.Equal("December", Text(shown));
+		Do(Ed + "Btn_Next", Ed + "Btn_Down");
 		Assert.Equal("31", Text(shown));
 		Do(Ed + "Btn_Up");
 		Assert.Equal("01", Text(shown));
-		Do(Ed + "Btn_Down", Ed + "Btn_Next", Ed + "Btn_Save");
+		Do(Ed + "Btn_Down", Ed + "Btn_Back", Ed + "Btn_Next");
+		Assert.Equal("31", Text(shown));
+		Do(Ed + "Btn_Next", Ed + "Btn_Save");
 		Assert.Equal("31-12-2013#01-01-2015#0#0|", P("Profile_Screen"));
 
 		Do("click Profile_Screen/Btn_Next", "click Btn_Add_New_Preset", "click btn_closed", "click " + Presets + "0/Btn_Edit", Ed + "Btn_Down");
